@@ -965,18 +965,6 @@ public class JsonConfig : MonoBehaviour
 
     }
 
-	/// <summary>
-	/// One cat out on a mission, with its score value, end time and type. Only dian, overTime and
-	/// type are saved.
-	/// </summary>
-	public struct CZMaoXinXi
-    {
-        public Main_Jumao.MaoXinXi mao;
-        public int dian;
-        public double overTime;
-        public int type;
-    }
-
     /// <summary>
     /// One cat instance in the scene. Its experience and star level are read from the MaoMove
     /// component on obj.

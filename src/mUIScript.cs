@@ -5,6 +5,8 @@ using LitJson;
 using System;
 using S;
 
+namespace S { }
+
 public class mUIScript : MonoBehaviour {
 
 	public int isopen;
