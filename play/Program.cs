@@ -128,6 +128,7 @@ public static class Program
             Slider slider = t.GetComponent<Slider>();
             Animator animator = t.GetComponent<Animator>();
             CanvasGroup group = t.GetComponent<CanvasGroup>();
+            upstarMask mask = t.GetComponent<upstarMask>();
             if (text != null)
                 Console.WriteLine("  text: " + text.text);
             if (image != null)
@@ -138,6 +139,8 @@ public static class Program
                 Console.WriteLine("  animator: " + (animator.enabled ? animator.state : "off"));
             if (group != null)
                 Console.WriteLine("  alpha: " + group.alpha);
+            if (mask != null)
+                Console.WriteLine("  mask: " + mask.mat.GetFloat("_LengthRate"));
         }
     }
 

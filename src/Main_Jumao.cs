@@ -1366,9 +1366,10 @@ public partial class Main_Jumao : MonoBehaviour
                 this.huangmao.y -= 1f;
                 break;
         }
-        // Here the size counter drops by 4 while only one cat is removed, and maoSize and mZhi.mao
-        // are left unchanged.
-        base.gameObject.GetComponent<MaoMoudle>().deleteMaoSize(4);
+        // One cat is removed, so every count drops by one.
+        base.gameObject.GetComponent<MaoMoudle>().deleteMaoSize(1);
+        this.maoSize--;
+        this.mZhi.mao--;
         SoundManager.Instance.PlayEffect(SoundName.tisheng, 1f);
         this.addHuangmao(v);
     }
@@ -1490,6 +1491,7 @@ public partial class Main_Jumao : MonoBehaviour
         // The callback is called without a null check. A reward window opened with a null action
         // throws here.
         this.tishihuidiao();
+        this.打开所有猫碰撞();
         SoundManager.Instance.PlayEffect(SoundName.zhanting, 1f);
     }
 
