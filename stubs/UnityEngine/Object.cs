@@ -15,7 +15,7 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
         public static implicit operator bool(Object o) => !IsNull(o);
-        public override bool Equals(object o) => o is Object other ? this == other : o == null && destroyed;
+        public override bool Equals(object o) => base.Equals(o);
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
 
@@ -129,8 +129,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
-        public void SendMessage(string method) => gameObject.SendMessage(method);
     }
 
     public class Transform : Component, System.Collections.IEnumerable
@@ -176,8 +174,6 @@ namespace UnityEngine
             return t;
         }
 
-        public int childCount => children.Count;
-        public Transform GetChild(int i) => children[i];
         public System.Collections.IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
