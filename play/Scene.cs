@@ -141,10 +141,11 @@ public static class Scene
         Button("guanggao", canvas, () => jumao.kanGuanggao());
         Button("beishu", canvas, () => jumao.看广告增加倍数());
 
-        // Evolution screen (升阶). 前景 comes before 按钮 so that Find("前景") gets the display.
+        // Evolution screen (升阶); its mask stays active so that the mask is set up before the
+        // screen first opens. 前景 comes before 按钮 so that Find("前景") gets the display.
         Transform shengjie = Hidden("升阶", canvas).transform;
         Make("背景", Make("动画1", shengjie, typeof(Animator)).transform).SetActive(false);
-        GameObject mask = Make("遮罩", shengjie, typeof(upstarMask));
+        GameObject mask = Make("遮罩", canvas, typeof(upstarMask));
         mask.GetComponent<upstarMask>().mat = new Material();
         GameObject diban = Hidden("底板遮罩", shengjie, typeof(Image));
         GameObject qianjing = Hidden("前景", shengjie, typeof(Animator), typeof(CanvasGroup));
