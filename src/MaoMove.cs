@@ -113,11 +113,12 @@ public class MaoMove : MonoBehaviour
                 kill = false;
                 jumao.放逐猫咪(gameObject);
             }
-            // The stop ends when the big cat lets the cats move again; 开始所有猫移动 itself only
-            // restarts them once the stop feature is unlocked.
+            // The stop ends, as 开始所有猫移动 ends it, when the big cat lets the cats move again;
+            // 开始所有猫移动 itself only restarts them once the stop feature is unlocked.
             else if (!jumao.停止猫咪移动 && !kill)
             {
                 重置目标(true);
+                GetComponent<BoxCollider2D>().enabled = true;
             }
             return;
         }

@@ -709,10 +709,11 @@ public class mUIScript : MonoBehaviour {
         // 1/60 per press in 确定进化.
         int 消耗 = (int)Mathf.Abs(升阶消耗数量) / (选择人物 * 60);
         // The last tick clamps 升阶保存数量 to exactly |cost| and moves only the remainder, so the total
-        // never exceeds the cost. A negative cost adds food instead of removing it.
+        // never exceeds the cost. A negative cost adds food instead of removing it, the remainder
+        // being -cost - 升阶保存数量.
         if (升阶保存数量 + 消耗 > Mathf.Abs(升阶消耗数量)) {
             if (升阶消耗数量 < 0) {
-                jumaoObj.GetComponent<MaoMoudle>().addFood((升阶消耗数量 - 升阶保存数量));
+                jumaoObj.GetComponent<MaoMoudle>().addFood((-升阶消耗数量 - 升阶保存数量));
             } else {
                 jumaoObj.GetComponent<MaoMoudle>().reduceFood((升阶消耗数量 - 升阶保存数量));
             }
@@ -1347,9 +1348,6 @@ public class mUIScript : MonoBehaviour {
             抽奖情况 = 1;
             抽奖.GetComponent<Animator>().Play("抽卡卡片动画2");
             抽奖权重计算(权重增加);
-            // The daily count is decremented here for every started draw. 抽奖直接进行 also decrements
-            // before the animation that leads here.
-            jumaoObj.GetComponent<Main_Jumao>().每日抽奖次数--;
             GMObj.saveData();
         }
     }
