@@ -509,8 +509,8 @@ public partial class Main_Jumao : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every FixedUpdate. Reaching maxLevel moves the cat up one form and resets growUp, which
-    /// drops it back below maxLevel for the next tick.
+    /// Runs every FixedUpdate. Reaching maxLevel below form 3 moves the cat up one form and resets
+    /// growUp, which drops it back below maxLevel for the next tick.
     /// </summary>
     public void 检测拟态()
     {
@@ -520,7 +520,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         // The float level is compared with the int maxLevel. Both are whole numbers, so the
         // comparison is exact.
-        if (GMmanager.getCurLevel().x == maxLevel)
+        if (GMmanager.getCurLevel().x == maxLevel && 拟态 < 3)
         {
             拟态++;
             growUp = 0;
