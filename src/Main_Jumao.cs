@@ -1412,6 +1412,8 @@ public partial class Main_Jumao : MonoBehaviour
                 break;
         }
         base.gameObject.GetComponent<MaoMoudle>().deleteMaoSize(1);
+        this.maoSize--;
+        this.mZhi.mao--;
         SoundManager.Instance.PlayEffect(SoundName.开始, 1f);
         GMmanager.saveData();
     }
