@@ -30,6 +30,12 @@ public class MaoMove : MonoBehaviour
     private float 等待到;
     private int 去处;
     private Vector3 原大小;
+    private Main_Jumao jumao;
+
+    void Start()
+    {
+        jumao = GameObject.Find("jumao").GetComponent<Main_Jumao>();
+    }
 
     public void setTerget(Vector3 v)
     {
@@ -105,7 +111,6 @@ public class MaoMove : MonoBehaviour
         {
             return;
         }
-        Main_Jumao jumao = GameObject.Find("jumao").GetComponent<Main_Jumao>();
         if (停止)
         {
             if (去指定位置 && 指定位置暂停 && 走到(指定位置) && kill)
