@@ -84,22 +84,9 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 
-        static List<MonoBehaviour> Live()
-        {
-            var list = new List<MonoBehaviour>();
-            foreach (GameObject root in roots.ToList())
-                Walk(root, list);
-            return list;
-        }
-
-        static void Walk(GameObject go, List<MonoBehaviour> list)
-        {
-            if (!go.activeInHierarchy)
-                return;
-            list.AddRange(go.components.OfType<MonoBehaviour>());
-            foreach (Transform child in go.transform.children)
-                Walk(child.gameObject, list);
-        }
+        /// <summary>The behaviours of the active objects, roots in creation order, depth first.</summary>
+        static List<MonoBehaviour> Live() =>
+            roots.Where(r => r.activeInHierarchy).SelectMany(r => r.GetComponentsInChildren<MonoBehaviour>()).ToList();
 
         internal static void Awake(MonoBehaviour b)
         {
@@ -111,7 +98,7 @@ namespace UnityEngine
 
         /// <summary>Calls a message method by name on one behaviour, whatever its access; an
         /// exception is logged, as the engine does, and the frame goes on.</summary>
-        public static void Call(Component c, string method)
+        internal static void Call(Component c, string method)
         {
             Type type = c.GetType();
             if (!messages.TryGetValue((type, method), out MethodInfo m))
