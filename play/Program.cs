@@ -83,11 +83,20 @@ public static class Program
         }
     }
 
-    static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException(name + " is not active in the scene");
+    /// <summary>An active object by name or path; NAME#N is the Nth of that name, in show's order.</summary>
+    static GameObject Find(string name)
+    {
+        int hash = name.LastIndexOf('#');
+        GameObject go = hash < 0 ? GameObject.Find(name) : Named(name.Substring(0, hash)).ElementAtOrDefault(int.Parse(name.Substring(hash + 1)) - 1)?.gameObject;
+        return go != null && go.activeInHierarchy ? go : throw new ArgumentException(name + " is not active in the scene");
+    }
 
-    /// <summary>Mouse messages to an object with an enabled collider, else the pointer handler.</summary>
+    /// <summary>Mouse messages to an object with an enabled collider, else the pointer handler;
+    /// none while it is inactive, as the engine sends none.</summary>
     static void Press(GameObject go, bool down)
     {
+        if (!go.activeInHierarchy)
+            return;
         Collider2D collider = go.GetComponent<Collider2D>();
         if (collider != null && collider.enabled)
         {
@@ -114,11 +123,13 @@ public static class Program
 
     static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
 
+    static IEnumerable<Transform> Named(string name) => All().Where(t => PathOf(t) == name || PathOf(t).EndsWith("/" + name));
+
     /// <summary>The active state and the values of each object (inactive ones too) with this
     /// name or path.</summary>
     static void Show(string name)
     {
-        List<Transform> found = All().Where(t => PathOf(t) == name || PathOf(t).EndsWith("/" + name)).ToList();
+        List<Transform> found = Named(name).ToList();
         Console.WriteLine(found.Count + " object(s) named " + name);
         foreach (Transform t in found.Take(5))
         {

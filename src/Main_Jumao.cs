@@ -2186,6 +2186,7 @@ public partial class Main_Jumao : MonoBehaviour
                 {
                     猫.GetComponent<MaoMove>().经验 = 0;
                     猫.GetComponent<MaoMove>().同步身体大小();
+                    GMmanager.saveData();
                     // Type 4 cats leave the loop through maoButton.jieshu once they reach full
                     // stars.
                     if (猫.GetComponent<MaoAward>().type == 4)
@@ -2198,6 +2199,7 @@ public partial class Main_Jumao : MonoBehaviour
                 {
                     猫.GetComponent<MaoMove>().经验 = 0;
                     猫.GetComponent<MaoMove>().同步身体大小();
+                    GMmanager.saveData();
                 }
             }
         }

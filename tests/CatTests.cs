@@ -87,10 +87,25 @@ public class CatTests
         Assert.Equal(0.48f, Cat(0).transform.localScale.x, 3);
         Assert.Equal(98400, Game.Moudle.food);
         Assert.True(Game.Played("SE/jiazaiwancheng") && Game.Played("SE/wanchengmubiao"));
+        Assert.Contains("\"baimaoexp\":{\"0\":0,\"1000\":2}", Game.Saved("MaoXinxi"));
         Game.Do("hold mao0 30");
         Assert.Equal(2, Move(0).星级);
         Assert.Equal(98400, Game.Moudle.food);
         Assert.True(Game.Played("SE/feifacaozuo"));
+    }
+
+    [Fact]
+    public void ACatThatSharesANameAfterAMergeIsTrainedByItsNumber()
+    {
+        Buy(100000, 3);
+        Game.Do("hold mao0 30");
+        Game.Do("hold mao1 30");
+        Game.Do("click heimao");
+        Game.Do("click baimao");
+        MaoMove second = Game.Cats.Last().GetComponent<MaoMove>();
+        Game.Do("hold mao2#2 4");
+        Assert.Equal("mao2", second.name);
+        Assert.Equal(5, second.经验);
     }
 
     [Fact]

@@ -77,6 +77,7 @@ public class EvolutionTests
         Assert.True(Shown("升阶"));
         Game.Do("wait 51");
         Assert.False(Shown("升阶"));
+        Assert.True(Game.Moudle.food <= food - 15000000);
 
         // The mask wipes in: _LengthRate falls from 200 toward 7 (4.75 a frame).
         Assert.InRange(opening, 150f, 200f);
@@ -220,22 +221,25 @@ public class EvolutionTests
         Assert.InRange(Game.Ui.抽奖奖励, 1, 5);
     }
 
-    [Fact]
-    public void ABoostedDrawGivesNothingBelowFiveOnceGrowUpLiftsEveryCeilingAbove7000()
+    [Theory]
+    [InlineData(1651, 5)]
+    [InlineData(0, 3)]
+    public void ABoostedDrawRollsBetweenItsFloorAndCeiling(int growUp, int lowest)
     {
-        // The ceiling is 10000 - (4750 - growUp) + 100..1999: from growUp 1651 it is above 7000.
-        // A roll of exactly 7000 falls between the bands and leaves the reward as it was (0).
+        // The ceiling is 10000 - (4750 - growUp) + 100..1999: from growUp 1651 it is above 7000,
+        // so nothing below 5; at 0 it is 5350..7249 and a ceiling below the floor rolls between
+        // the two. A roll of exactly 7000 falls between the bands and leaves the reward as it was (0).
         Game.Start();
         Game.Jumao.每日抽奖第一次 = 0;
-        Game.Jumao.growUp = 1651;
+        Game.Jumao.growUp = growUp;
         int[] rewards = Enumerable.Range(0, 2000).Select(_ =>
         {
             Game.Ui.抽奖奖励 = 0;
             Game.Ui.抽奖权重计算(true);
             return Game.Ui.抽奖奖励;
         }).ToArray();
-        Assert.All(rewards, r => Assert.True(r == 0 || r >= 5));
-        Assert.Contains(5, rewards);
+        Assert.All(rewards, r => Assert.True(r == 0 || r >= lowest));
+        Assert.Contains(lowest, rewards);
     }
 
     [Fact]
