@@ -244,9 +244,9 @@ public partial class Main_Jumao : MonoBehaviour
         {
             限制数量 = mZhi.mao;
             fpsUp = 0;
-            // This is integer math: 60 / (cap / 5). A cap of 20 gives 15. Any cap below 5 divides
-            // by zero, so mZhi.mao must be at least 5 when this runs.
-            this.系统增益 = (float)(60 / (限制数量 / 5));
+            // This is integer math: 60 / (cap / 5). A cap of 20 gives 15. A cap below 5 counts as 5,
+            // giving 60, which the cap below cuts to 36.
+            this.系统增益 = (float)(60 / Mathf.Max(限制数量 / 5, 1));
             if (系统增益 > 36f)
             {
                 系统增益 = 36f;
@@ -1397,23 +1397,29 @@ public partial class Main_Jumao : MonoBehaviour
         {
             case 1:
                 this.baimao.y -= 1f;
+                this.baimao.x -= mao.GetComponent<MaoMove>().拟态 != 0 ? 1f : 0f;
                 break;
             case 2:
                 this.heimao.y -= 1f;
+                this.heimao.x -= mao.GetComponent<MaoMove>().拟态 != 0 ? 1f : 0f;
                 break;
             case 3:
                 this.lanmao.y -= 1f;
+                this.lanmao.x -= mao.GetComponent<MaoMove>().拟态 != 0 ? 1f : 0f;
                 break;
             case 4:
                 this.hongmao.y -= 1f;
+                this.hongmao.x -= mao.GetComponent<MaoMove>().拟态 != 0 ? 1f : 0f;
                 break;
             case 5:
                 this.huangmao.y -= 1f;
+                this.huangmao.x -= mao.GetComponent<MaoMove>().拟态 != 0 ? 1f : 0f;
                 break;
         }
         base.gameObject.GetComponent<MaoMoudle>().deleteMaoSize(1);
         this.maoSize--;
         this.mZhi.mao--;
+        this.initLayout();
         SoundManager.Instance.PlayEffect(SoundName.开始, 1f);
         GMmanager.saveData();
     }
@@ -1819,31 +1825,31 @@ public partial class Main_Jumao : MonoBehaviour
         if (mao - 1 == 0)
         {
             this.baimao.y += 1f;
-            this.baimao.x += 1f;
+            this.baimao.x += 拟态 ? 1f : 0f;
             this.baimaoList.Add(maoXinXi);
         }
         if (mao - 1 == 1)
         {
             this.heimao.y += 1f;
-            this.heimao.x += 1f;
+            this.heimao.x += 拟态 ? 1f : 0f;
             this.heimaoList.Add(maoXinXi);
         }
         if (mao - 1 == 2)
         {
             this.lanmao.y += 1f;
-            this.lanmao.x += 1f;
+            this.lanmao.x += 拟态 ? 1f : 0f;
             this.lanmaoList.Add(maoXinXi);
         }
         if (mao - 1 == 3)
         {
             this.hongmao.y += 1f;
-            this.hongmao.x += 1f;
+            this.hongmao.x += 拟态 ? 1f : 0f;
             this.hongmaoList.Add(maoXinXi);
         }
         if (mao - 1 == 4)
         {
             this.huangmao.y += 1f;
-            this.huangmao.x += 1f;
+            this.huangmao.x += 拟态 ? 1f : 0f;
             this.huangmaoList.Add(maoXinXi);
         }
         if (this.movekey)
@@ -2002,11 +2008,13 @@ public partial class Main_Jumao : MonoBehaviour
     public void initNewBaimao(int mao)
     {
         int num = 0;
+        ArrayList list = new ArrayList();
         for (int i = 0; i < this.GMmanager.chuzhengdemao.Count; i++)
         {
             if (((GameMain.CZMaoXinXi)this.GMmanager.chuzhengdemao[i]).type == mao)
             {
                 num++;
+                list.Add(this.GMmanager.chuzhengdemao[i]);
             }
         }
         int num2 = 0;
@@ -2046,7 +2054,7 @@ public partial class Main_Jumao : MonoBehaviour
             }
             if (j < num)
             {
-                GameMain.CZMaoXinXi czmaoXinXi = (GameMain.CZMaoXinXi)this.GMmanager.chuzhengdemao[j];
+                GameMain.CZMaoXinXi czmaoXinXi = (GameMain.CZMaoXinXi)list[j];
                 this.initAddmao(czmaoXinXi.type - 1, czmaoXinXi.dian, flag);
             }
             else

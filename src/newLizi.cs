@@ -16,6 +16,7 @@ public class newLizi : MonoBehaviour {
 	}
 	void FixedUpdate() {
 		if (Time.time - preTime > 0.8f) {
+			preTime = Time.time;
 			newLIZI();
 		}
 	}

@@ -236,6 +236,20 @@ public class BigCatTests
         Assert.Equal(counter - 1, Game.Jumao.每日赠送);
     }
 
+    [Fact]
+    public void ALowFrameRateWithFewCatsFreezesTheCapAndGivesTheFullCompensation()
+    {
+        Game.Start();
+        Game.Jumao.直接new一个猫(1, Vector3.zero, false);
+        fps counter = GameObject.Find("Main Camera").GetComponent<fps>();
+        counter.enabled = false;
+        counter.m_CurrentFps = 20;
+        Game.Do("wait 5400");
+        Assert.Equal(1, Game.Jumao.限制数量);
+        Assert.Equal(36f, Game.Jumao.系统增益);
+        Assert.DoesNotContain(Engine.Events, e => e.StartsWith("error"));
+    }
+
     [Theory]
     [InlineData(4608, 59, 5, 4.8f, 5.9f, 23f)]
     [InlineData(4802, 61, 5, 6f, 6f, 24.3f)]

@@ -271,6 +271,9 @@ public class CatTests
     {
         Buy(100000, 2);
         MaoMove cat = Move(0);
+        // An evolved cat, as a load gives it back.
+        cat.拟态 = 1;
+        Game.Jumao.baimao.x = 1;
         cat.指定位置 = new Vector2(2.4f, 6.63f);
         cat.指定位置暂停 = true;
         cat.停止移动(true);
@@ -281,6 +284,7 @@ public class CatTests
         Assert.False(Cat(0));
         Assert.True(Cat(1));
         Assert.Equal(new float[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0 }, Counts());
+        Assert.Equal(0, Game.Jumao.baimao.x);
         Assert.Equal("1", Game.Text("maoshuliang/text"));
         Assert.Equal(1, Game.Jumao.maoSize);
         Assert.Equal(1, Game.Jumao.mZhi.mao);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using LitJson;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,7 +14,7 @@ public class StartTests
     {
         Game.Launch();
         Game.Do("wait 300");
-        Assert.True(GameObject.Find("lizi(Clone)"));
+        Assert.Equal(7, Engine.Roots.Count(r => r.name == "lizi(Clone)"));
         Game.Do("click 动态");
         Game.Do("click 动态");
         Assert.False(GameObject.Find("插图"));
@@ -58,6 +59,24 @@ public class StartTests
         Assert.Equal(1, ((Main_Jumao.MaoXinXi)Game.Jumao.heimaoList[0]).obj.GetComponent<MaoMove>().拟态);
         Assert.Equal(0.37f, SoundManager.Instance.m_ASBGM.volume, 4);
         Assert.Equal(0.37f, GameObject.Find("music").GetComponent<Slider>().value, 4);
+    }
+
+    [Fact]
+    public void ASaveWhoseExpeditionsMixColoursBringsEachCatBackInItsOwn()
+    {
+        Game.Start();
+        Game.Jumao.直接new一个猫(1, Vector3.zero, false);
+        Game.Jumao.直接new一个猫(2, Vector3.zero, false);
+        Game.Cats[0].GetComponent<MaoMove>().星级 = 1;
+        Game.Gm.chuzhengdemao.Add(new GameMain.CZMaoXinXi { type = 2 });
+        Game.Gm.chuzhengdemao.Add(new GameMain.CZMaoXinXi { type = 1 });
+        Game.Gm.saveData();
+
+        Game.Start(Game.Saves);
+        MaoMove white = ((Main_Jumao.MaoXinXi)Assert.Single(Game.Jumao.baimaoList)).obj.GetComponent<MaoMove>();
+        Assert.Equal(1, white.GetComponent<MaoAward>().type);
+        Assert.Equal(1, white.星级);
+        Assert.Single(Game.Jumao.heimaoList);
     }
 
     [Fact]
