@@ -38,6 +38,7 @@ public class ItemMove : MonoBehaviour {
 
                 targetinit = true;
                 starttime = Time.time;
+                runTime = 0;
 
             }
             // Grows for 0.35 s, pauses, then shrinks from 0.45 s onward while it flies.
@@ -58,9 +59,9 @@ public class ItemMove : MonoBehaviour {
 
                 this.transform.position = Vector3.MoveTowards(this.transform.position, terget, speedUp);
                 Vector3 distance = this.transform.position -terget;
-                // Arrival test sums signed offsets, and MoveTowards lands exactly on the target,
+                // Arrival test sums the offsets' sizes, and MoveTowards lands exactly on the target,
                 // giving 0.
-                if (Mathf.Abs(distance.x + distance.y) <= 0.003)
+                if (Mathf.Abs(distance.x) + Mathf.Abs(distance.y) <= 0.003)
                 {
                     //设置音效  
                    

@@ -1369,8 +1369,7 @@ public class mUIScript : MonoBehaviour {
         int 补充基础范围 = 0;
         int 最大范围 = 10000;
         // The boosted draw raises the floor to 7000. With growUp 40 and r 1999, rolls fall in
-        // 7000..7288, so the result is reward 5 or, at exactly 7000, whatever the bands below
-        // give.
+        // 7000..7288, so the result is reward 5.
         if (权重增加) {
             补充基础范围 += 7000;
         }
@@ -1384,46 +1383,46 @@ public class mUIScript : MonoBehaviour {
             权重 = 9600;
             jumaoObj.GetComponent<Main_Jumao>().每日抽奖第一次 = 0;
         }
-        // Bands use strict comparisons on both sides, so the upper end of each band is excluded.
+        // Each band holds its lower end and excludes its upper end.
         // Each branch also sets the revealed card sprite from 抽奖贴图, indexed by reward minus one,
         // so 抽奖贴图 needs at least 10 entries.
         if (权重 < 3000) {
             抽奖奖励 = 1;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 3000 && 权重 < 4000) {
+        if (权重 >= 3000 && 权重 < 4000) {
             抽奖奖励 = 2;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 4000 && 权重 < 6000) {
+        if (权重 >= 4000 && 权重 < 6000) {
             抽奖奖励 = 3;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 6000 && 权重 < 7000) {
+        if (权重 >= 6000 && 权重 < 7000) {
             抽奖奖励 = 4;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 7000 && 权重 < 8000) {
+        if (权重 >= 7000 && 权重 < 8000) {
             抽奖奖励 = 5;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 8000 && 权重 < 8500) {
+        if (权重 >= 8000 && 权重 < 8500) {
             抽奖奖励 = 6;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 8500 && 权重 < 9000) {
+        if (权重 >= 8500 && 权重 < 9000) {
             抽奖奖励 = 7;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 9000 && 权重 < 9500) {
+        if (权重 >= 9000 && 权重 < 9500) {
             抽奖奖励 = 8;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 9500 && 权重 < 9800) {
+        if (权重 >= 9500 && 权重 < 9800) {
             抽奖奖励 = 9;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }
-        if (权重 > 9800) {
+        if (权重 >= 9800) {
             抽奖奖励 = 10;
             出卡.GetComponent<Image>().sprite = 抽奖贴图[抽奖奖励 - 1];
         }

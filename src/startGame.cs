@@ -188,7 +188,7 @@ public class startGame : MonoBehaviour {
 			GameObject.Find ("加载动画").transform.Find ("Image").GetComponent<Image> ().color = _c;
 			GameObject.Find ("加载动画").transform.Find ("Image").GetComponent<Image> ().sprite = 加载插图 [5];
 		} else {
-			Color _c = new Color (168, 168, 168);
+			Color _c = new Color (168 / 255f, 168 / 255f, 168 / 255f);
 			GameObject.Find ("加载动画").transform.Find ("Image").GetComponent<Image> ().color = _c;
 			int _每天自动挂一条鱼的次数 = UnityEngine.Random.Range (0, 5);
 			switch (_每天自动挂一条鱼的次数) {

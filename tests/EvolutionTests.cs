@@ -228,7 +228,7 @@ public class EvolutionTests
     {
         // The ceiling is 10000 - (4750 - growUp) + 100..1999: from growUp 1651 it is above 7000,
         // so nothing below 5; at 0 it is 5350..7249 and a ceiling below the floor rolls between
-        // the two. A roll of exactly 7000 falls between the bands and leaves the reward as it was (0).
+        // the two.
         Game.Start();
         Game.Jumao.每日抽奖第一次 = 0;
         Game.Jumao.growUp = growUp;
