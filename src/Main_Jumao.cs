@@ -210,7 +210,7 @@ public partial class Main_Jumao : MonoBehaviour
         int num2 = 0;
         for (int i = 0; i < a.Count; i++)
         {
-            GameObject obj = ((Main_Jumao.MaoXinXi)a[i]).obj;
+            GameObject obj = ((MaoXinXi)a[i]).obj;
             if (!(obj == null))
             {
                 // Only an exact match counts here. addHeimao and the other merge methods use >=
@@ -696,7 +696,7 @@ public partial class Main_Jumao : MonoBehaviour
             m经验条.transform.localScale = new Vector3(1f + (base.gameObject.transform.localScale.x - 0.5f), 1f + (base.gameObject.transform.localScale.y - 0.5f));
             m经验条.GetComponent<CanvasGroup>().alpha = 0f;
         }
-        Vector2 v = global::Main_Jumao.WorldToUGUIPosition(GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").GetComponent<RectTransform>(), GameObject.Find("Main Camera").GetComponent<Camera>(), base.gameObject.transform.position);
+        Vector2 v = WorldToUGUIPosition(GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").GetComponent<RectTransform>(), GameObject.Find("Main Camera").GetComponent<Camera>(), base.gameObject.transform.position);
         m经验条.transform.localPosition = v;
     }
 
@@ -920,7 +920,7 @@ public partial class Main_Jumao : MonoBehaviour
         int num = 0;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi = (global::Main_Jumao.MaoXinXi)this.baimaoList[i];
+            MaoXinXi maoXinXi = (MaoXinXi)this.baimaoList[i];
             if (!maoXinXi.isExe)
             {
                 GameObject obj = maoXinXi.obj;
@@ -940,7 +940,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             for (int j = 0; j < this.baimaoList.Count; j++)
             {
-                global::Main_Jumao.MaoXinXi maoXinXi2 = (global::Main_Jumao.MaoXinXi)this.baimaoList[j];
+                MaoXinXi maoXinXi2 = (MaoXinXi)this.baimaoList[j];
                 if (!maoXinXi2.isExe)
                 {
                     GameObject obj2 = maoXinXi2.obj;
@@ -954,7 +954,7 @@ public partial class Main_Jumao : MonoBehaviour
                         // next entry into slot j.
                         for (int k = j; k < this.baimaoList.Count; k++)
                         {
-                            global::Main_Jumao.MaoXinXi maoXinXi3 = (global::Main_Jumao.MaoXinXi)this.baimaoList[k];
+                            MaoXinXi maoXinXi3 = (MaoXinXi)this.baimaoList[k];
                             if (!maoXinXi3.isExe)
                             {
                                 GameObject obj3 = maoXinXi3.obj;
@@ -1051,7 +1051,7 @@ public partial class Main_Jumao : MonoBehaviour
         int num = 0;
         for (int i = 0; i < this.heimaoList.Count; i++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi = (global::Main_Jumao.MaoXinXi)this.heimaoList[i];
+            MaoXinXi maoXinXi = (MaoXinXi)this.heimaoList[i];
             if (!maoXinXi.isExe)
             {
                 GameObject obj = maoXinXi.obj;
@@ -1071,7 +1071,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             for (int j = 0; j < this.heimaoList.Count; j++)
             {
-                global::Main_Jumao.MaoXinXi maoXinXi2 = (global::Main_Jumao.MaoXinXi)this.heimaoList[j];
+                MaoXinXi maoXinXi2 = (MaoXinXi)this.heimaoList[j];
                 if (!maoXinXi2.isExe)
                 {
                     GameObject obj2 = maoXinXi2.obj;
@@ -1085,7 +1085,7 @@ public partial class Main_Jumao : MonoBehaviour
                         {
                             for (int l = j; l < this.heimaoList.Count; l++)
                             {
-                                global::Main_Jumao.MaoXinXi maoXinXi3 = (global::Main_Jumao.MaoXinXi)this.heimaoList[l];
+                                MaoXinXi maoXinXi3 = (MaoXinXi)this.heimaoList[l];
                                 if (!maoXinXi3.isExe)
                                 {
                                     GameObject obj3 = maoXinXi3.obj;
@@ -1178,7 +1178,7 @@ public partial class Main_Jumao : MonoBehaviour
         int num = 0;
         for (int i = 0; i < this.lanmaoList.Count; i++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi = (global::Main_Jumao.MaoXinXi)this.lanmaoList[i];
+            MaoXinXi maoXinXi = (MaoXinXi)this.lanmaoList[i];
             if (!maoXinXi.isExe)
             {
                 GameObject obj = maoXinXi.obj;
@@ -1198,7 +1198,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             for (int j = 0; j < this.lanmaoList.Count; j++)
             {
-                global::Main_Jumao.MaoXinXi maoXinXi2 = (global::Main_Jumao.MaoXinXi)this.lanmaoList[j];
+                MaoXinXi maoXinXi2 = (MaoXinXi)this.lanmaoList[j];
                 if (!maoXinXi2.isExe)
                 {
                     GameObject obj2 = maoXinXi2.obj;
@@ -1212,7 +1212,7 @@ public partial class Main_Jumao : MonoBehaviour
                         {
                             for (int l = j; l < this.lanmaoList.Count; l++)
                             {
-                                global::Main_Jumao.MaoXinXi maoXinXi3 = (global::Main_Jumao.MaoXinXi)this.lanmaoList[l];
+                                MaoXinXi maoXinXi3 = (MaoXinXi)this.lanmaoList[l];
                                 if (!maoXinXi3.isExe)
                                 {
                                     GameObject obj3 = maoXinXi3.obj;
@@ -1329,7 +1329,7 @@ public partial class Main_Jumao : MonoBehaviour
         bool flag = false;
         for (int i = 0; i < arrayList.Count; i++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi = (global::Main_Jumao.MaoXinXi)arrayList[i];
+            MaoXinXi maoXinXi = (MaoXinXi)arrayList[i];
             if (!maoXinXi.isExe)
             {
                 GameObject obj2 = maoXinXi.obj;
@@ -1380,7 +1380,7 @@ public partial class Main_Jumao : MonoBehaviour
         ArrayList arrayList = this.获取猫类型list(mao);
         for (int i = 0; i < arrayList.Count; i++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi = (global::Main_Jumao.MaoXinXi)arrayList[i];
+            MaoXinXi maoXinXi = (MaoXinXi)arrayList[i];
             if (!maoXinXi.isExe)
             {
                 GameObject obj = maoXinXi.obj;
@@ -1607,7 +1607,7 @@ public partial class Main_Jumao : MonoBehaviour
         base.gameObject.GetComponent<MaoMoudle>().addMaoSize(1);
         this.mZhi.mao++;
         this.layerAdd -= 0.1f;
-        global::Main_Jumao.MaoXinXi maoXinXi;
+        MaoXinXi maoXinXi;
         maoXinXi.style = 0;
         maoXinXi.obj = gameObject;
         maoXinXi.isExe = false;
@@ -1656,7 +1656,7 @@ public partial class Main_Jumao : MonoBehaviour
     {
         for (int i = 0; i < a.Count; i++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi = (global::Main_Jumao.MaoXinXi)a[i];
+            MaoXinXi maoXinXi = (MaoXinXi)a[i];
             if (!maoXinXi.isExe)
             {
                 GameObject obj = maoXinXi.obj;
@@ -1720,7 +1720,7 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public GameObject upstarMao(int mao, GameObject m0)
     {
-        global::Main_Jumao.MaoXinXi maoXinXi = default(global::Main_Jumao.MaoXinXi);
+        MaoXinXi maoXinXi = default(MaoXinXi);
         Vector2 vector = new Vector2(m0.transform.position.x, m0.transform.position.y);
         switch (m0.GetComponent<MaoAward>().type)
         {
@@ -1811,7 +1811,7 @@ public partial class Main_Jumao : MonoBehaviour
         base.gameObject.GetComponent<MaoMoudle>().addMaoSize(1);
         this.mZhi.mao++;
         this.layerAdd -= 0.1f;
-        global::Main_Jumao.MaoXinXi maoXinXi;
+        MaoXinXi maoXinXi;
         maoXinXi.style = 0;
         maoXinXi.obj = gameObject;
         maoXinXi.isExe = false;
@@ -1875,31 +1875,31 @@ public partial class Main_Jumao : MonoBehaviour
         int num = 0;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi = (global::Main_Jumao.MaoXinXi)this.baimaoList[i];
+            MaoXinXi maoXinXi = (MaoXinXi)this.baimaoList[i];
             base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi.obj;
             num++;
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi2 = (global::Main_Jumao.MaoXinXi)this.heimaoList[j];
+            MaoXinXi maoXinXi2 = (MaoXinXi)this.heimaoList[j];
             base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi2.obj;
             num++;
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi3 = (global::Main_Jumao.MaoXinXi)this.lanmaoList[k];
+            MaoXinXi maoXinXi3 = (MaoXinXi)this.lanmaoList[k];
             base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi3.obj;
             num++;
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi4 = (global::Main_Jumao.MaoXinXi)this.hongmaoList[l];
+            MaoXinXi maoXinXi4 = (MaoXinXi)this.hongmaoList[l];
             base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi4.obj;
             num++;
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            global::Main_Jumao.MaoXinXi maoXinXi5 = (global::Main_Jumao.MaoXinXi)this.huangmaoList[m];
+            MaoXinXi maoXinXi5 = (MaoXinXi)this.huangmaoList[m];
             base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi5.obj;
             num++;
         }
@@ -2090,7 +2090,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             foreach (object item in this.baimaoList)
             {
-                if (((global::Main_Jumao.MaoXinXi)item).isExe)
+                if (((MaoXinXi)item).isExe)
                 {
                     this.maoNum++;
                 }
@@ -2101,7 +2101,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             foreach (object item in this.heimaoList)
             {
-                if (((global::Main_Jumao.MaoXinXi)item).isExe)
+                if (((MaoXinXi)item).isExe)
                 {
                     this.maoNum++;
                 }
@@ -2112,7 +2112,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             foreach (object item in this.lanmaoList)
             {
-                if (((global::Main_Jumao.MaoXinXi)item).isExe)
+                if (((MaoXinXi)item).isExe)
                 {
                     this.maoNum++;
                 }
@@ -2123,7 +2123,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             foreach (object item in this.hongmaoList)
             {
-                if (((global::Main_Jumao.MaoXinXi)item).isExe)
+                if (((MaoXinXi)item).isExe)
                 {
                     this.maoNum++;
                 }
@@ -2134,7 +2134,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             foreach (object item in this.huangmaoList)
             {
-                if (((global::Main_Jumao.MaoXinXi)item).isExe)
+                if (((MaoXinXi)item).isExe)
                 {
                     this.maoNum++;
                 }
@@ -2281,7 +2281,7 @@ public partial class Main_Jumao : MonoBehaviour
         int num = 0;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            GameObject obj = ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj;
+            GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
             // Cats that already have a target (x >= 0) are skipped, so each point is used only
             // once. More than 60 cats would run past the end of the table.
             if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj.GetComponent<MaoMove>().index)
@@ -2296,7 +2296,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int k = 0; k < this.heimaoList.Count; k++)
         {
-            GameObject obj2 = ((global::Main_Jumao.MaoXinXi)this.heimaoList[k]).obj;
+            GameObject obj2 = ((MaoXinXi)this.heimaoList[k]).obj;
             if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj2.GetComponent<MaoMove>().index)
             {
                 if (obj2.GetComponent<MaoMove>().isExe != 1 && obj2.GetComponent<MaoMove>().指定位置.x < 0f)
@@ -2309,7 +2309,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int l = 0; l < this.lanmaoList.Count; l++)
         {
-            GameObject obj3 = ((global::Main_Jumao.MaoXinXi)this.lanmaoList[l]).obj;
+            GameObject obj3 = ((MaoXinXi)this.lanmaoList[l]).obj;
             if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj3.GetComponent<MaoMove>().index)
             {
                 if (obj3.GetComponent<MaoMove>().isExe != 1 && obj3.GetComponent<MaoMove>().指定位置.x < 0f)
@@ -2322,7 +2322,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int m = 0; m < this.hongmaoList.Count; m++)
         {
-            GameObject obj4 = ((global::Main_Jumao.MaoXinXi)this.hongmaoList[m]).obj;
+            GameObject obj4 = ((MaoXinXi)this.hongmaoList[m]).obj;
             if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj4.GetComponent<MaoMove>().index)
             {
                 if (obj4.GetComponent<MaoMove>().isExe != 1 && obj4.GetComponent<MaoMove>().指定位置.x < 0f)
@@ -2335,7 +2335,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int n = 0; n < this.huangmaoList.Count; n++)
         {
-            GameObject obj5 = ((global::Main_Jumao.MaoXinXi)this.huangmaoList[n]).obj;
+            GameObject obj5 = ((MaoXinXi)this.huangmaoList[n]).obj;
             if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj5.GetComponent<MaoMove>().index)
             {
                 if (obj5.GetComponent<MaoMove>().isExe != 1 && obj5.GetComponent<MaoMove>().指定位置.x < 0f)
@@ -2353,23 +2353,23 @@ public partial class Main_Jumao : MonoBehaviour
     {
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj.GetComponent<Animator>().enabled = false;
+            ((MaoXinXi)this.baimaoList[i]).obj.GetComponent<Animator>().enabled = false;
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj.GetComponent<Animator>().enabled = false;
+            ((MaoXinXi)this.heimaoList[j]).obj.GetComponent<Animator>().enabled = false;
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj.GetComponent<Animator>().enabled = false;
+            ((MaoXinXi)this.lanmaoList[k]).obj.GetComponent<Animator>().enabled = false;
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj.GetComponent<Animator>().enabled = false;
+            ((MaoXinXi)this.hongmaoList[l]).obj.GetComponent<Animator>().enabled = false;
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj.GetComponent<Animator>().enabled = false;
+            ((MaoXinXi)this.huangmaoList[m]).obj.GetComponent<Animator>().enabled = false;
         }
     }
 
@@ -2377,23 +2377,23 @@ public partial class Main_Jumao : MonoBehaviour
     {
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj.GetComponent<Animator>().enabled = true;
+            ((MaoXinXi)this.baimaoList[i]).obj.GetComponent<Animator>().enabled = true;
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj.GetComponent<Animator>().enabled = true;
+            ((MaoXinXi)this.heimaoList[j]).obj.GetComponent<Animator>().enabled = true;
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj.GetComponent<Animator>().enabled = true;
+            ((MaoXinXi)this.lanmaoList[k]).obj.GetComponent<Animator>().enabled = true;
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj.GetComponent<Animator>().enabled = true;
+            ((MaoXinXi)this.hongmaoList[l]).obj.GetComponent<Animator>().enabled = true;
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj.GetComponent<Animator>().enabled = true;
+            ((MaoXinXi)this.huangmaoList[m]).obj.GetComponent<Animator>().enabled = true;
         }
     }
 
@@ -2402,7 +2402,7 @@ public partial class Main_Jumao : MonoBehaviour
         this.停止猫咪移动 = true;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            GameObject obj = ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj;
+            GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
             if (obj.GetComponent<MaoMove>().isExe != 1)
             {
                 obj.GetComponent<MaoMove>().停止移动(指定位置);
@@ -2411,7 +2411,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            GameObject obj2 = ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj;
+            GameObject obj2 = ((MaoXinXi)this.heimaoList[j]).obj;
             if (obj2.GetComponent<MaoMove>().isExe != 1)
             {
                 obj2.GetComponent<MaoMove>().停止移动(指定位置);
@@ -2420,7 +2420,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            GameObject obj3 = ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj;
+            GameObject obj3 = ((MaoXinXi)this.lanmaoList[k]).obj;
             if (obj3.GetComponent<MaoMove>().isExe != 1)
             {
                 obj3.GetComponent<MaoMove>().停止移动(指定位置);
@@ -2429,7 +2429,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            GameObject obj4 = ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj;
+            GameObject obj4 = ((MaoXinXi)this.hongmaoList[l]).obj;
             if (obj4.GetComponent<MaoMove>().isExe != 1)
             {
                 obj4.GetComponent<MaoMove>().停止移动(指定位置);
@@ -2438,7 +2438,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            GameObject obj5 = ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj;
+            GameObject obj5 = ((MaoXinXi)this.huangmaoList[m]).obj;
             if (obj5.GetComponent<MaoMove>().isExe != 1)
             {
                 obj5.GetComponent<MaoMove>().停止移动(指定位置);
@@ -2458,23 +2458,23 @@ public partial class Main_Jumao : MonoBehaviour
         this.停止猫咪移动 = true;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj.GetComponent<BoxCollider2D>().enabled = false;
+            ((MaoXinXi)this.baimaoList[i]).obj.GetComponent<BoxCollider2D>().enabled = false;
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj.GetComponent<BoxCollider2D>().enabled = false;
+            ((MaoXinXi)this.heimaoList[j]).obj.GetComponent<BoxCollider2D>().enabled = false;
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj.GetComponent<BoxCollider2D>().enabled = false;
+            ((MaoXinXi)this.lanmaoList[k]).obj.GetComponent<BoxCollider2D>().enabled = false;
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj.GetComponent<BoxCollider2D>().enabled = false;
+            ((MaoXinXi)this.hongmaoList[l]).obj.GetComponent<BoxCollider2D>().enabled = false;
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj.GetComponent<BoxCollider2D>().enabled = false;
+            ((MaoXinXi)this.huangmaoList[m]).obj.GetComponent<BoxCollider2D>().enabled = false;
         }
     }
 
@@ -2483,23 +2483,23 @@ public partial class Main_Jumao : MonoBehaviour
         this.停止猫咪移动 = false;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj.GetComponent<BoxCollider2D>().enabled = true;
+            ((MaoXinXi)this.baimaoList[i]).obj.GetComponent<BoxCollider2D>().enabled = true;
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj.GetComponent<BoxCollider2D>().enabled = true;
+            ((MaoXinXi)this.heimaoList[j]).obj.GetComponent<BoxCollider2D>().enabled = true;
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj.GetComponent<BoxCollider2D>().enabled = true;
+            ((MaoXinXi)this.lanmaoList[k]).obj.GetComponent<BoxCollider2D>().enabled = true;
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj.GetComponent<BoxCollider2D>().enabled = true;
+            ((MaoXinXi)this.hongmaoList[l]).obj.GetComponent<BoxCollider2D>().enabled = true;
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj.GetComponent<BoxCollider2D>().enabled = true;
+            ((MaoXinXi)this.huangmaoList[m]).obj.GetComponent<BoxCollider2D>().enabled = true;
         }
     }
 
@@ -2527,7 +2527,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            GameObject obj = ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj;
+            GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
             // A destroyed cat ends the whole pass, so cats after it in this or later lists are not
             // restarted.
             if (obj == null)
@@ -2542,7 +2542,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            GameObject obj2 = ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj;
+            GameObject obj2 = ((MaoXinXi)this.heimaoList[j]).obj;
             if (obj2 == null)
             {
                 return;
@@ -2555,7 +2555,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            GameObject obj3 = ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj;
+            GameObject obj3 = ((MaoXinXi)this.lanmaoList[k]).obj;
             if (obj3 == null)
             {
                 return;
@@ -2568,7 +2568,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            GameObject obj4 = ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj;
+            GameObject obj4 = ((MaoXinXi)this.hongmaoList[l]).obj;
             if (obj4 == null)
             {
                 return;
@@ -2581,7 +2581,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            GameObject obj5 = ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj;
+            GameObject obj5 = ((MaoXinXi)this.huangmaoList[m]).obj;
             if (obj5 == null)
             {
                 return;
@@ -2602,7 +2602,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            GameObject obj = ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj;
+            GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
             if (obj.GetComponent<MaoMove>().isExe != 1)
             {
                 obj.GetComponent<MaoMove>().最高级别控制 = true;
@@ -2610,7 +2610,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            GameObject obj2 = ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj;
+            GameObject obj2 = ((MaoXinXi)this.heimaoList[j]).obj;
             if (obj2.GetComponent<MaoMove>().isExe != 1)
             {
                 obj2.GetComponent<MaoMove>().最高级别控制 = true;
@@ -2618,7 +2618,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            GameObject obj3 = ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj;
+            GameObject obj3 = ((MaoXinXi)this.lanmaoList[k]).obj;
             if (obj3.GetComponent<MaoMove>().isExe != 1)
             {
                 obj3.GetComponent<MaoMove>().最高级别控制 = true;
@@ -2626,7 +2626,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            GameObject obj4 = ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj;
+            GameObject obj4 = ((MaoXinXi)this.hongmaoList[l]).obj;
             if (obj4.GetComponent<MaoMove>().isExe != 1)
             {
                 obj4.GetComponent<MaoMove>().最高级别控制 = true;
@@ -2634,7 +2634,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            GameObject obj5 = ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj;
+            GameObject obj5 = ((MaoXinXi)this.huangmaoList[m]).obj;
             if (obj5.GetComponent<MaoMove>().isExe != 1)
             {
                 obj5.GetComponent<MaoMove>().最高级别控制 = true;
@@ -2646,7 +2646,7 @@ public partial class Main_Jumao : MonoBehaviour
     {
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            GameObject obj = ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj;
+            GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
             if (obj.GetComponent<MaoMove>().isExe != 1)
             {
                 obj.GetComponent<MaoMove>().最高级别控制 = false;
@@ -2654,7 +2654,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
-            GameObject obj2 = ((global::Main_Jumao.MaoXinXi)this.heimaoList[j]).obj;
+            GameObject obj2 = ((MaoXinXi)this.heimaoList[j]).obj;
             if (obj2.GetComponent<MaoMove>().isExe != 1)
             {
                 obj2.GetComponent<MaoMove>().最高级别控制 = false;
@@ -2662,7 +2662,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
-            GameObject obj3 = ((global::Main_Jumao.MaoXinXi)this.lanmaoList[k]).obj;
+            GameObject obj3 = ((MaoXinXi)this.lanmaoList[k]).obj;
             if (obj3.GetComponent<MaoMove>().isExe != 1)
             {
                 obj3.GetComponent<MaoMove>().最高级别控制 = false;
@@ -2670,7 +2670,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
-            GameObject obj4 = ((global::Main_Jumao.MaoXinXi)this.hongmaoList[l]).obj;
+            GameObject obj4 = ((MaoXinXi)this.hongmaoList[l]).obj;
             if (obj4.GetComponent<MaoMove>().isExe != 1)
             {
                 obj4.GetComponent<MaoMove>().最高级别控制 = false;
@@ -2678,7 +2678,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
-            GameObject obj5 = ((global::Main_Jumao.MaoXinXi)this.huangmaoList[m]).obj;
+            GameObject obj5 = ((MaoXinXi)this.huangmaoList[m]).obj;
             if (obj5.GetComponent<MaoMove>().isExe != 1)
             {
                 obj5.GetComponent<MaoMove>().最高级别控制 = false;
@@ -2694,7 +2694,7 @@ public partial class Main_Jumao : MonoBehaviour
     {
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
-            GameObject obj = ((global::Main_Jumao.MaoXinXi)this.baimaoList[i]).obj;
+            GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
             if (obj != null)
             {
                 if (obj.GetComponent<MaoAward>().type != obj.GetComponent<MaoMove>().星级 - 1)
@@ -2772,9 +2772,9 @@ public partial class Main_Jumao : MonoBehaviour
 
     public ArrayList huangmaoexp = new ArrayList();
 
-    public Main_Jumao.ZHI mZhi;
+    public ZHI mZhi;
 
-    public Main_Jumao.XiaoHao mXiaohao;
+    public XiaoHao mXiaohao;
 
     public int maoSize;
 
