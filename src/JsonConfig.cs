@@ -265,7 +265,7 @@ public class JsonConfig : MonoBehaviour
         JsonData jsonData = JsonMapper.ToObject(ReadFile("MaoXinxi"));
         // A save without "growUp" counts as no save at all, so the defaults are applied and
         // nothing else is read.
-        if (!((IDictionary)jsonData).Contains("growUp"))
+        if (!jsonData.ContainsKey("growUp"))
         {
             initMaoXinxi();
             return;
@@ -275,7 +275,7 @@ public class JsonConfig : MonoBehaviour
         component.growUp = (int)jsonData["growUp"];
         try
         {
-            if (((IDictionary)jsonData).Contains("ziyuan"))
+            if (jsonData.ContainsKey("ziyuan"))
             {
                 string zn = (string)jsonData["ziyuan"];
                 component.mZhi.ziyuan = long.Parse(zn);
@@ -286,7 +286,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("nitai"))
+            if (jsonData.ContainsKey("nitai"))
             {
                 component.拟态 = (int)jsonData["nitai"];
             }
@@ -296,7 +296,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("choujiang"))
+            if (jsonData.ContainsKey("choujiang"))
             {
                 component.每日抽奖次数 = (int)jsonData["choujiang"];
             }
@@ -306,7 +306,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("choujiang1"))
+            if (jsonData.ContainsKey("choujiang1"))
             {
                 component.每日抽奖第一次 = (int)jsonData["choujiang1"];
             }
@@ -316,7 +316,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("isOnePlay"))
+            if (jsonData.ContainsKey("isOnePlay"))
             {
                 this.gameObject.GetComponent<GameMain>().isOnePlay = (int)jsonData["isOnePlay"];
             }
@@ -326,7 +326,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("preChushihua"))
+            if (jsonData.ContainsKey("preChushihua"))
             {
                 this.gameObject.GetComponent<GameMain>().gameTime = (int)jsonData["preChushihua"];
             }
@@ -336,7 +336,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("gamesize"))
+            if (jsonData.ContainsKey("gamesize"))
             {
                 this.gameObject.GetComponent<GameMain>().gameSize = (int)jsonData["gamesize"];
             }
@@ -346,7 +346,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("allgamesize"))
+            if (jsonData.ContainsKey("allgamesize"))
             {
                 this.gameObject.GetComponent<GameMain>().总游戏时间 = (int)jsonData["allgamesize"];
             }
@@ -356,7 +356,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("fengamesize"))
+            if (jsonData.ContainsKey("fengamesize"))
             {
                 this.gameObject.GetComponent<GameMain>().分数时间 = (int)jsonData["fengamesize"];
             }
@@ -366,7 +366,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("guanggaosize"))
+            if (jsonData.ContainsKey("guanggaosize"))
             {
                 this.gameObject.GetComponent<GameMain>().限制广告 = (int)jsonData["guanggaosize"];
             }
@@ -376,7 +376,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("todayPlay"))
+            if (jsonData.ContainsKey("todayPlay"))
             {
                 this.gameObject.GetComponent<GameMain>().curCZsize = (int)jsonData["todayPlay"];
             }
@@ -386,7 +386,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("chaochu"))
+            if (jsonData.ContainsKey("chaochu"))
             {
                 this.gameObject.GetComponent<GameMain>().chaoCZsize = (int)jsonData["chaochu"];
             }
@@ -396,7 +396,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("tishi1"))
+            if (jsonData.ContainsKey("tishi1"))
             {
                 this.gameObject.GetComponent<GameMain>().tishi[0] = (int)jsonData["tishi1"];
             }
@@ -406,7 +406,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("tishi2"))
+            if (jsonData.ContainsKey("tishi2"))
             {
                 this.gameObject.GetComponent<GameMain>().tishi[1] = (int)jsonData["tishi2"];
             }
@@ -416,7 +416,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("pksize"))
+            if (jsonData.ContainsKey("pksize"))
             {
                 this.gameObject.GetComponent<GameMain>().pkSize = (int)jsonData["pksize"];
             }
@@ -426,7 +426,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("panduanmao"))
+            if (jsonData.ContainsKey("panduanmao"))
             {
                 this.gameObject.GetComponent<GameMain>().猫数量 = (int)jsonData["panduanmao"];
             }
@@ -436,7 +436,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("panduanziyuan"))
+            if (jsonData.ContainsKey("panduanziyuan"))
             {
                 this.gameObject.GetComponent<GameMain>().资源数量 = (int)jsonData["panduanziyuan"];
             }
@@ -446,7 +446,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("panduandengji"))
+            if (jsonData.ContainsKey("panduandengji"))
             {
                 this.gameObject.GetComponent<GameMain>().等级判断 = (int)jsonData["panduandengji"];
             }
@@ -456,7 +456,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("panduanshijian"))
+            if (jsonData.ContainsKey("panduanshijian"))
             {
                 this.gameObject.GetComponent<GameMain>().总游戏时间判断 = (int)jsonData["panduanshijian"];
             }
@@ -466,7 +466,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("panduannitai"))
+            if (jsonData.ContainsKey("panduannitai"))
             {
                 this.gameObject.GetComponent<GameMain>().拟态判断 = (int)jsonData["panduannitai"];
             }
@@ -476,7 +476,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("panduannitaimao"))
+            if (jsonData.ContainsKey("panduannitaimao"))
             {
                 this.gameObject.GetComponent<GameMain>().拟态猫判断 = (int)jsonData["panduannitaimao"];
             }
@@ -486,7 +486,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("guanggaocishu"))
+            if (jsonData.ContainsKey("guanggaocishu"))
             {
                 this.gameObject.GetComponent<GameMain>().广告次数 = (int)jsonData["guanggaocishu"];
             }
@@ -496,7 +496,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("panduanguanggao"))
+            if (jsonData.ContainsKey("panduanguanggao"))
             {
                 this.gameObject.GetComponent<GameMain>().广告数量 = (int)jsonData["panduanguanggao"];
             }
@@ -506,7 +506,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("beishu"))
+            if (jsonData.ContainsKey("beishu"))
             {
                 component.倍数 = (int)jsonData["beishu"];
             }
@@ -516,7 +516,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("beishutianshu"))
+            if (jsonData.ContainsKey("beishutianshu"))
             {
                 this.gameObject.GetComponent<GameMain>().倍数天数 = (int)jsonData["beishutianshu"];
             }
@@ -526,7 +526,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("baimaozidong") && (int)jsonData["baimaozidong"] > 0)
+            if (jsonData.ContainsKey("baimaozidong") && (int)jsonData["baimaozidong"] > 0)
             {
                 this.gameObject.GetComponent<GameMain>().白猫自动 = true;
             }
@@ -536,7 +536,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("heimaozidong") && (int)jsonData["heimaozidong"] > 0)
+            if (jsonData.ContainsKey("heimaozidong") && (int)jsonData["heimaozidong"] > 0)
             {
                 this.gameObject.GetComponent<GameMain>().灰猫自动 = true;
             }
@@ -546,7 +546,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("lanmaozidong") && (int)jsonData["lanmaozidong"] > 0)
+            if (jsonData.ContainsKey("lanmaozidong") && (int)jsonData["lanmaozidong"] > 0)
             {
                 this.gameObject.GetComponent<GameMain>().蓝猫自动 = true;
             }
@@ -556,7 +556,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("hongmaozidong") && (int)jsonData["hongmaozidong"] > 0)
+            if (jsonData.ContainsKey("hongmaozidong") && (int)jsonData["hongmaozidong"] > 0)
             {
                 this.gameObject.GetComponent<GameMain>().红猫自动 = true;
             }
@@ -566,7 +566,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("huangmaozidong") && (int)jsonData["huangmaozidong"] > 0)
+            if (jsonData.ContainsKey("huangmaozidong") && (int)jsonData["huangmaozidong"] > 0)
             {
                 this.gameObject.GetComponent<GameMain>().黄猫自动 = true;
             }
@@ -576,7 +576,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("shangciguanbi"))
+            if (jsonData.ContainsKey("shangciguanbi"))
             {
                 this.gameObject.GetComponent<GameMain>().上次关闭分钟 = (int)jsonData["shangciguanbi"];
             }
@@ -586,7 +586,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("xiaoguo"))
+            if (jsonData.ContainsKey("xiaoguo"))
             {
                 if ((int)jsonData["xiaoguo"] == 1)
                 {
@@ -606,7 +606,7 @@ public class JsonConfig : MonoBehaviour
         int music = 0, yinxiao = 0;
         try
         {
-            if (((IDictionary)jsonData).Contains("bgm"))
+            if (jsonData.ContainsKey("bgm"))
             {
                 music = (int)jsonData["bgm"];
             }
@@ -616,7 +616,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("effect"))
+            if (jsonData.ContainsKey("effect"))
             {
                 yinxiao = (int)jsonData["effect"];
             }
@@ -626,7 +626,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("tingzhi"))
+            if (jsonData.ContainsKey("tingzhi"))
             {
                 component.停止移动 = (int)jsonData["tingzhi"];
             }
@@ -636,7 +636,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("zidong"))
+            if (jsonData.ContainsKey("zidong"))
             {
                 this.gameObject.GetComponent<GameMain>().自动 = (int)jsonData["zidong"];
             }
@@ -646,7 +646,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("mainzhiyin"))
+            if (jsonData.ContainsKey("mainzhiyin"))
             {
                 this.gameObject.GetComponent<GameMain>().主界面指引 = (int)jsonData["mainzhiyin"];
             }
@@ -656,7 +656,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("tanzhiyin"))
+            if (jsonData.ContainsKey("tanzhiyin"))
             {
                 this.gameObject.GetComponent<GameMain>().弹球指引 = (int)jsonData["tanzhiyin"];
             }
@@ -666,7 +666,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("meirizengsong"))
+            if (jsonData.ContainsKey("meirizengsong"))
             {
                 component.每日赠送 = (int)jsonData["meirizengsong"];
             }
@@ -676,7 +676,7 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("diyicichuzheng"))
+            if (jsonData.ContainsKey("diyicichuzheng"))
             {
                 this.gameObject.GetComponent<GameMain>().第一次自动 = (int)jsonData["diyicichuzheng"];
             }
@@ -688,8 +688,8 @@ public class JsonConfig : MonoBehaviour
         {
             // This undoes the scaling by 10000 used when saving. For example, 7500 becomes 0.75. A
             // missing key leaves the value at 0, which mutes that channel.
-            SoundManager.Instance.m_ASBGM.volume = (float)music / 10000f;
-            SoundManager.Instance.m_ASEffect.volume = (float)yinxiao / 10000f;
+            SoundManager.Instance.m_ASBGM.volume = music / 10000f;
+            SoundManager.Instance.m_ASEffect.volume = yinxiao / 10000f;
             // Only the music slider is synced to the loaded volume here. The hierarchy lookup sits
             // inside a try block, so a changed path skips the slider without undoing the volumes
             // already set.
@@ -704,9 +704,9 @@ public class JsonConfig : MonoBehaviour
             JsonData jsonData2 = jsonData["baimao"];
             // Each colour's x, y and z are rebuilt from nitai, len and czlen. The z part takes the
             // count written from getChuzhengMao.
-            component.baimao.x = (float)((int)jsonData2["nitai"]);
-            component.baimao.y = (float)((int)jsonData2["len"]);
-            component.baimao.z = (float)((int)jsonData2["czlen"]);
+            component.baimao.x = (int)jsonData2["nitai"];
+            component.baimao.y = (int)jsonData2["len"];
+            component.baimao.z = (int)jsonData2["czlen"];
         }
         catch
         {
@@ -714,9 +714,9 @@ public class JsonConfig : MonoBehaviour
         try
         {
             JsonData jsonData3 = jsonData["heimao"];
-            component.heimao.x = (float)((int)jsonData3["nitai"]);
-            component.heimao.y = (float)((int)jsonData3["len"]);
-            component.heimao.z = (float)((int)jsonData3["czlen"]);
+            component.heimao.x = (int)jsonData3["nitai"];
+            component.heimao.y = (int)jsonData3["len"];
+            component.heimao.z = (int)jsonData3["czlen"];
         }
         catch
         {
@@ -724,9 +724,9 @@ public class JsonConfig : MonoBehaviour
         try
         {
             JsonData jsonData4 = jsonData["lanmao"];
-            component.lanmao.x = (float)((int)jsonData4["nitai"]);
-            component.lanmao.y = (float)((int)jsonData4["len"]);
-            component.lanmao.z = (float)((int)jsonData4["czlen"]);
+            component.lanmao.x = (int)jsonData4["nitai"];
+            component.lanmao.y = (int)jsonData4["len"];
+            component.lanmao.z = (int)jsonData4["czlen"];
         }
         catch
         {
@@ -734,9 +734,9 @@ public class JsonConfig : MonoBehaviour
         try
         {
             JsonData jsonData5 = jsonData["hongmao"];
-            component.hongmao.x = (float)((int)jsonData5["nitai"]);
-            component.hongmao.y = (float)((int)jsonData5["len"]);
-            component.hongmao.z = (float)((int)jsonData5["czlen"]);
+            component.hongmao.x = (int)jsonData5["nitai"];
+            component.hongmao.y = (int)jsonData5["len"];
+            component.hongmao.z = (int)jsonData5["czlen"];
         }
         catch
         {
@@ -744,20 +744,20 @@ public class JsonConfig : MonoBehaviour
         try
         {
             JsonData jsonData6 = jsonData["huangmao"];
-            component.huangmao.x = (float)((int)jsonData6["nitai"]);
-            component.huangmao.y = (float)((int)jsonData6["len"]);
-            component.huangmao.z = (float)((int)jsonData6["czlen"]);
+            component.huangmao.x = (int)jsonData6["nitai"];
+            component.huangmao.y = (int)jsonData6["len"];
+            component.huangmao.z = (int)jsonData6["czlen"];
         }
         catch
         {
         }
-        if (((IDictionary)jsonData).Contains("tishi2"))
+        if (jsonData.ContainsKey("tishi2"))
         {
             GameObject.Find("Main_t").transform.Find("Main").transform.Find("jumao").GetComponent<Main_Jumao>().上次下线时间 = (int)jsonData["outline"];
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("baimaoexp"))
+            if (jsonData.ContainsKey("baimaoexp"))
             {
                 JsonData jsonData7 = jsonData["baimaoexp"];
                 // Rebuilds each entry as a Vector2, with the star level from key "i+1000" as x and
@@ -765,7 +765,7 @@ public class JsonConfig : MonoBehaviour
                 // the list are kept.
                 for (int i = 0; i < jsonData7.Count; i++)
                 {
-                    component.baimaoexp.Add(new Vector2((float)((int)jsonData7[(i + 1000).ToString()]), (float)((int)jsonData7[i.ToString()])));
+                    component.baimaoexp.Add(new Vector2((int)jsonData7[(i + 1000).ToString()], (int)jsonData7[i.ToString()]));
                 }
             }
         }
@@ -774,12 +774,12 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("heimaoexp"))
+            if (jsonData.ContainsKey("heimaoexp"))
             {
                 JsonData jsonData8 = jsonData["heimaoexp"];
                 for (int j = 0; j < jsonData8.Count; j++)
                 {
-                    component.heimaoexp.Add(new Vector2((float)((int)jsonData8[(j + 1000).ToString()]), (float)((int)jsonData8[j.ToString()])));
+                    component.heimaoexp.Add(new Vector2((int)jsonData8[(j + 1000).ToString()], (int)jsonData8[j.ToString()]));
                 }
             }
         }
@@ -788,12 +788,12 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("lanmaoexp"))
+            if (jsonData.ContainsKey("lanmaoexp"))
             {
                 JsonData jsonData9 = jsonData["lanmaoexp"];
                 for (int k = 0; k < jsonData9.Count; k++)
                 {
-                    component.lanmaoexp.Add(new Vector2((float)((int)jsonData9[(k + 1000).ToString()]), (float)((int)jsonData9[k.ToString()])));
+                    component.lanmaoexp.Add(new Vector2((int)jsonData9[(k + 1000).ToString()], (int)jsonData9[k.ToString()]));
                 }
             }
         }
@@ -802,12 +802,12 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("hongmaoexp"))
+            if (jsonData.ContainsKey("hongmaoexp"))
             {
                 JsonData jsonData10 = jsonData["hongmaoexp"];
                 for (int l = 0; l < jsonData10.Count; l++)
                 {
-                    component.hongmaoexp.Add(new Vector2((float)((int)jsonData10[(l + 1000).ToString()]), (float)((int)jsonData10[l.ToString()])));
+                    component.hongmaoexp.Add(new Vector2((int)jsonData10[(l + 1000).ToString()], (int)jsonData10[l.ToString()]));
                 }
             }
         }
@@ -816,12 +816,12 @@ public class JsonConfig : MonoBehaviour
         }
         try
         {
-            if (((IDictionary)jsonData).Contains("huangmaoexp"))
+            if (jsonData.ContainsKey("huangmaoexp"))
             {
                 JsonData jsonData11 = jsonData["huangmaoexp"];
                 for (int m = 0; m < jsonData11.Count; m++)
                 {
-                    component.huangmaoexp.Add(new Vector2((float)((int)jsonData11[(m + 1000).ToString()]), (float)((int)jsonData11[m.ToString()])));
+                    component.huangmaoexp.Add(new Vector2((int)jsonData11[(m + 1000).ToString()], (int)jsonData11[m.ToString()]));
                 }
             }
         }
@@ -865,7 +865,7 @@ public class JsonConfig : MonoBehaviour
     {
         GameMain component = GameObject.Find("bg_map").GetComponent<GameMain>();
         JsonData jsonData = JsonMapper.ToObject(ReadFile("CZMaoXinxi"));
-        if (!((IDictionary)jsonData).Contains("gameSize"))
+        if (!jsonData.ContainsKey("gameSize"))
         {
             component.gameSize = 1;
             return;

@@ -154,10 +154,10 @@ public partial class Main_Jumao : MonoBehaviour
             等级增益 = 6f;
         }
         // The main cat's form adds 2 per stage. Form 3 adds 6.
-        this.拟态收益 = ((拟态 == 0) ? 0f : ((float)(拟态 * 2)));
+        this.拟态收益 = ((拟态 == 0) ? 0f : 拟态 * 2);
         // Play time adds 0.1 per unit and is capped at 6.
         this.时间增益 = ((GMmanager.总游戏时间 / 10f > 6f) ? 6f : (GMmanager.总游戏时间 / 10f));
-        this.总收益 = 等级增益 + 拟态收益 + 满星猫增益 + 拟态猫增益 + 时间增益 + 系统增益 + (float)倍数;
+        this.总收益 = 等级增益 + 拟态收益 + 满星猫增益 + 拟态猫增益 + 时间增益 + 系统增益 + 倍数;
         // The displayed total is clamped to 66. 总倍数 adds 1 on top, so it can report up to 67.
         if (总收益 > 66f)
         {
@@ -194,7 +194,7 @@ public partial class Main_Jumao : MonoBehaviour
     {
         if (总倍数() < 55f)
         {
-            奖励窗口写入("喵喵提示: 是否需要看广告增加 10 倍数呢？每天削减30%, 可以叠加哦~, 叠加会重新计算削减的哟~", new Action(this.确定增加倍数), 41);
+            奖励窗口写入("喵喵提示: 是否需要看广告增加 10 倍数呢？每天削减30%, 可以叠加哦~, 叠加会重新计算削减的哟~", this.确定增加倍数, 41);
             return;
         }
         tishichuangkouxieru("倍数最高66倍哦, 再加就溢出了喵~", null, 41);
@@ -211,7 +211,7 @@ public partial class Main_Jumao : MonoBehaviour
         for (int i = 0; i < a.Count; i++)
         {
             GameObject obj = ((MaoXinXi)a[i]).obj;
-            if (!(obj == null))
+            if (obj != null)
             {
                 // Only an exact match counts here. addHeimao and the other merge methods use >=
                 // when they check for a full cat.
@@ -225,7 +225,7 @@ public partial class Main_Jumao : MonoBehaviour
                 }
             }
         }
-        return new Vector2((float)num, (float)num2);
+        return new Vector2(num, num2);
     }
 
     private void FixedUpdate()
@@ -246,7 +246,7 @@ public partial class Main_Jumao : MonoBehaviour
             fpsUp = 0;
             // This is integer math: 60 / (cap / 5). A cap of 20 gives 15. A cap below 5 counts as 5,
             // giving 60, which the cap below cuts to 36.
-            this.系统增益 = (float)(60 / Mathf.Max(限制数量 / 5, 1));
+            this.系统增益 = 60 / Mathf.Max(限制数量 / 5, 1);
             if (系统增益 > 36f)
             {
                 系统增益 = 36f;
@@ -315,9 +315,9 @@ public partial class Main_Jumao : MonoBehaviour
     public void detectionExpAlter()
     {
         Vector3 localScale = base.gameObject.transform.localScale;
-        base.gameObject.transform.localScale = new Vector3(OldScale.x + OldScale.x * (float)((float)growUp / BigNum), OldScale.y + OldScale.y * (float)((float)growUp / BigNum));
+        base.gameObject.transform.localScale = new Vector3(OldScale.x + OldScale.x * (growUp / BigNum), OldScale.y + OldScale.y * (growUp / BigNum));
         // The grass scales from a base of 0.1 at the same rate as the cat.
-        GameObject.Find("item_caocong").transform.localScale = new Vector3(0.1f + 0.1f * (float)((float)growUp / BigNum), 0.1f + 0.1f * (float)((float)growUp / BigNum));
+        GameObject.Find("item_caocong").transform.localScale = new Vector3(0.1f + 0.1f * (growUp / BigNum), 0.1f + 0.1f * (growUp / BigNum));
         this.setdiPoi();
     }
 
@@ -489,12 +489,7 @@ public partial class Main_Jumao : MonoBehaviour
 
     public void 每日赠送发送()
     {
-        this.奖励窗口写入(string.Concat(new object[]
-        {
-            "呀哈？ 没资源了嘛, 系统喵喵每日还可以赠送",
-            每日赠送,
-            "次资源哦！会根据橘猫的大小增加数量哒, 记得来领取哟~ "
-        }), new Action(this.赠送奖励), 41);
+        this.奖励窗口写入("呀哈？ 没资源了嘛, 系统喵喵每日还可以赠送" + 每日赠送 + "次资源哦！会根据橘猫的大小增加数量哒, 记得来领取哟~ ", this.赠送奖励, 41);
     }
 
     public void big获取资源()
@@ -577,12 +572,12 @@ public partial class Main_Jumao : MonoBehaviour
                 每日赠送发送();
                 return;
             }
-            this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？  碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", new Action(this.big获取资源), 41);
+            this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？  碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", this.big获取资源, 41);
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
         }
         else
         {
-            if (GMmanager.getCurLevel().x == (float)maxLevel)
+            if (GMmanager.getCurLevel().x == maxLevel)
             {
                 if (拟态 == 3)
                 {
@@ -601,9 +596,9 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 // This check runs before experience is added, so the level-up text shows on the
                 // feed that reaches the next level's threshold (z).
-                if (GMmanager.getCurLevel().z == (float)(growUp + 1))
+                if (GMmanager.getCurLevel().z == growUp + 1)
                 {
-                    if (GMmanager.getCurLevel().x == (float)maxLevel)
+                    if (GMmanager.getCurLevel().x == maxLevel)
                     {
                         this.xieRuTishi("满级！！！");
                     }
@@ -624,7 +619,7 @@ public partial class Main_Jumao : MonoBehaviour
                 {
                     GameObject gameObject = UnityEngine.Object.Instantiate(食用效果);
                     gameObject.SetActive(true);
-                    gameObject.GetComponent<shiyongxiaoguo>().调用 = new Action(this.空回调);
+                    gameObject.GetComponent<shiyongxiaoguo>().调用 = this.空回调;
                     gameObject.GetComponent<shiyongxiaoguo>().mubiao = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y);
                     gameObject.transform.localPosition = new Vector3(gameObject.GetComponent<shiyongxiaoguo>().statePos.x, gameObject.GetComponent<shiyongxiaoguo>().statePos.y);
                     SoundManager.Instance.PlayEffect(SoundName.chidongxi, 1f);
@@ -644,7 +639,7 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public void longBig()
     {
-        if (GMmanager.getCurLevel().x == (float)maxLevel)
+        if (GMmanager.getCurLevel().x == maxLevel)
         {
             return;
         }
@@ -662,7 +657,7 @@ public partial class Main_Jumao : MonoBehaviour
             Vector3 curLevel = GMmanager.getCurLevel();
             // Progress within the current level: (growUp - start) / (end - start), from the level
             // vector's y and z.
-            float fillAmount = (float)(this.growUp - curLevel.y) / (curLevel.z - curLevel.y);
+            float fillAmount = (this.growUp - curLevel.y) / (curLevel.z - curLevel.y);
             m经验条.GetComponent<Image>().fillAmount = fillAmount;
         }
         if (m经验条.GetComponent<CanvasGroup>().alpha < 1f)
@@ -680,7 +675,7 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public void newLongBig()
     {
-        if (GMmanager.getCurLevel().x == (float)maxLevel)
+        if (GMmanager.getCurLevel().x == maxLevel)
         {
             return;
         }
@@ -751,7 +746,7 @@ public partial class Main_Jumao : MonoBehaviour
     {
         // The ad reward is 1e8 * (1 + level / 20) * form (forms below 1 count as 1). At level 20
         // in form 2, this is 4e8. It is cast to int, which overflows above about 2.1e9.
-        int num = (int)(1.0E+08f + 1.0E+08f * (GMmanager.getCurLevel().x / 20f) * ((拟态 > 0) ? ((float)拟态) : 1f));
+        int num = (int)(1.0E+08f + 1.0E+08f * (GMmanager.getCurLevel().x / 20f) * ((拟态 > 0) ? 拟态 : 1f));
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.SetActive(true);
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.GetComponent<Animator>().enabled = true;
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.GetComponent<Animator>().Play("guanyuwomen");
@@ -761,7 +756,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 48;
         }
-        base.gameObject.GetComponent<MaoMoudle>().addFood((long)num);
+        base.gameObject.GetComponent<MaoMoudle>().addFood(num);
     }
 
     /// <summary>
@@ -774,19 +769,19 @@ public partial class Main_Jumao : MonoBehaviour
         if (每日赠送 == 4)
         {
             // For example, with gameSize 100 and form 0, this gives 1e6 + 1e7 * 2 = 21,000,000.
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 50f) * ((拟态 > 0) ? ((float)拟态) : 1f));
+            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 50f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         if (每日赠送 == 3)
         {
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 40f) * ((拟态 > 0) ? ((float)拟态) : 1f));
+            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 40f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         if (每日赠送 == 2)
         {
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 30f) * ((拟态 > 0) ? ((float)拟态) : 1f));
+            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 30f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         if (每日赠送 == 1)
         {
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 20f) * ((拟态 > 0) ? ((float)拟态) : 1f));
+            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 20f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         每日赠送--;
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.SetActive(true);
@@ -798,7 +793,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 48;
         }
-        base.gameObject.GetComponent<MaoMoudle>().addFood((long)num);
+        base.gameObject.GetComponent<MaoMoudle>().addFood(num);
     }
 
     public void closeJiangli()
@@ -817,7 +812,7 @@ public partial class Main_Jumao : MonoBehaviour
             每日赠送发送();
             return;
         }
-        this.奖励窗口写入("是否观看广告以获得 一个亿 奖励喵？~  碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", new Action(this.kanguanggao2), 41);
+        this.奖励窗口写入("是否观看广告以获得 一个亿 奖励喵？~  碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", this.kanguanggao2, 41);
     }
 
     public void kanguanggao2()
@@ -855,7 +850,7 @@ public partial class Main_Jumao : MonoBehaviour
             }
             else
             {
-                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", new Action(this.白猫升级看广告), 41);
+                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", this.白猫升级看广告, 41);
             }
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
             return;
@@ -906,7 +901,7 @@ public partial class Main_Jumao : MonoBehaviour
             }
             else
             {
-                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", new Action(this.big获取资源), 41);
+                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", this.big获取资源, 41);
             }
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
             return;
@@ -1037,7 +1032,7 @@ public partial class Main_Jumao : MonoBehaviour
             }
             else
             {
-                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", new Action(this.蓝猫升级看广告), 41);
+                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", this.蓝猫升级看广告, 41);
             }
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
             return;
@@ -1164,7 +1159,7 @@ public partial class Main_Jumao : MonoBehaviour
             }
             else
             {
-                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", new Action(this.红猫升级看广告), 41);
+                this.奖励窗口写入("资源不足了喵~, 是否观看广告以获得 一个亿 资源？ 碰到心仪的世界可以直接去逛逛哦！ 猫咪们永远在这里等着你哟~", this.红猫升级看广告, 41);
             }
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
             return;
@@ -2095,7 +2090,7 @@ public partial class Main_Jumao : MonoBehaviour
                     this.maoNum++;
                 }
             }
-            this.baimao.z = (float)this.maoNum;
+            this.baimao.z = this.maoNum;
         }
         if (mao == 2)
         {
@@ -2106,7 +2101,7 @@ public partial class Main_Jumao : MonoBehaviour
                     this.maoNum++;
                 }
             }
-            this.heimao.z = (float)this.maoNum;
+            this.heimao.z = this.maoNum;
         }
         if (mao == 3)
         {
@@ -2117,7 +2112,7 @@ public partial class Main_Jumao : MonoBehaviour
                     this.maoNum++;
                 }
             }
-            this.lanmao.z = (float)this.maoNum;
+            this.lanmao.z = this.maoNum;
         }
         if (mao == 4)
         {
@@ -2128,7 +2123,7 @@ public partial class Main_Jumao : MonoBehaviour
                     this.maoNum++;
                 }
             }
-            this.hongmao.z = (float)this.maoNum;
+            this.hongmao.z = this.maoNum;
         }
         if (mao == 5)
         {
@@ -2139,9 +2134,9 @@ public partial class Main_Jumao : MonoBehaviour
                     this.maoNum++;
                 }
             }
-            this.huangmao.z = (float)this.maoNum;
+            this.huangmao.z = this.maoNum;
         }
-        return (float)this.maoNum;
+        return this.maoNum;
     }
 
     /// <summary>
@@ -2180,7 +2175,7 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 num *= 猫.GetComponent<MaoMove>().星级 + 1;
             }
-            if (this.mZhi.ziyuan <= (long)num)
+            if (this.mZhi.ziyuan <= num)
             {
                 return;
             }
@@ -2238,7 +2233,7 @@ public partial class Main_Jumao : MonoBehaviour
     {
         if (this.停止移动 == 0)
         {
-            this.奖励窗口写入("观看广告开启停止猫咪们移动的功能。\n升级操作时, 所有猫咪停止移动。\n点击铃铛后, 所有猫咪不再移动, 再次点击关闭。\n", new Action(this.确定停止移动), 41);
+            this.奖励窗口写入("观看广告开启停止猫咪们移动的功能。\n升级操作时, 所有猫咪停止移动。\n点击铃铛后, 所有猫咪不再移动, 再次点击关闭。\n", this.确定停止移动, 41);
             return;
         }
         if (!this.movekey)
@@ -2284,7 +2279,7 @@ public partial class Main_Jumao : MonoBehaviour
             GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
             // Cats that already have a target (x >= 0) are skipped, so each point is used only
             // once. More than 60 cats would run past the end of the table.
-            if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj.GetComponent<MaoMove>().index)
+            if (mao == null || mao.GetComponent<MaoMove>().index != obj.GetComponent<MaoMove>().index)
             {
                 if (obj.GetComponent<MaoMove>().isExe != 1 && obj.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
@@ -2297,7 +2292,7 @@ public partial class Main_Jumao : MonoBehaviour
         for (int k = 0; k < this.heimaoList.Count; k++)
         {
             GameObject obj2 = ((MaoXinXi)this.heimaoList[k]).obj;
-            if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj2.GetComponent<MaoMove>().index)
+            if (mao == null || mao.GetComponent<MaoMove>().index != obj2.GetComponent<MaoMove>().index)
             {
                 if (obj2.GetComponent<MaoMove>().isExe != 1 && obj2.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
@@ -2310,7 +2305,7 @@ public partial class Main_Jumao : MonoBehaviour
         for (int l = 0; l < this.lanmaoList.Count; l++)
         {
             GameObject obj3 = ((MaoXinXi)this.lanmaoList[l]).obj;
-            if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj3.GetComponent<MaoMove>().index)
+            if (mao == null || mao.GetComponent<MaoMove>().index != obj3.GetComponent<MaoMove>().index)
             {
                 if (obj3.GetComponent<MaoMove>().isExe != 1 && obj3.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
@@ -2323,7 +2318,7 @@ public partial class Main_Jumao : MonoBehaviour
         for (int m = 0; m < this.hongmaoList.Count; m++)
         {
             GameObject obj4 = ((MaoXinXi)this.hongmaoList[m]).obj;
-            if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj4.GetComponent<MaoMove>().index)
+            if (mao == null || mao.GetComponent<MaoMove>().index != obj4.GetComponent<MaoMove>().index)
             {
                 if (obj4.GetComponent<MaoMove>().isExe != 1 && obj4.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
@@ -2336,7 +2331,7 @@ public partial class Main_Jumao : MonoBehaviour
         for (int n = 0; n < this.huangmaoList.Count; n++)
         {
             GameObject obj5 = ((MaoXinXi)this.huangmaoList[n]).obj;
-            if (!(mao != null) || mao.GetComponent<MaoMove>().index != obj5.GetComponent<MaoMove>().index)
+            if (mao == null || mao.GetComponent<MaoMove>().index != obj5.GetComponent<MaoMove>().index)
             {
                 if (obj5.GetComponent<MaoMove>().isExe != 1 && obj5.GetComponent<MaoMove>().指定位置.x < 0f)
                 {

@@ -273,7 +273,7 @@ public class mUIScript : MonoBehaviour {
 		// Weight shown = (2 + growUp / (BigNum - 100)) rounded to three decimals, times 拟态 * 3
 		// when that is positive. With growUp 50 and BigNum 200 that gives 2.5, and 2.5 * 3 = 7.5
 		// when 拟态 is 1.
-		gameObject.transform.Find("Content").transform.Find("tizhong").gameObject.GetComponent<Text>().text = ((float)Mathf.Round((((2 + (z / (y - 100)))) * 1000))/ 1000 * (bigWeight <= 0 ? 1 : bigWeight)).ToString();
+		gameObject.transform.Find("Content").transform.Find("tizhong").gameObject.GetComponent<Text>().text = (Mathf.Round((((2 + (z / (y - 100)))) * 1000))/ 1000 * (bigWeight <= 0 ? 1 : bigWeight)).ToString();
     }
 
     /// <summary>
@@ -282,7 +282,7 @@ public class mUIScript : MonoBehaviour {
     /// </summary>
     public void musicValue(float even){
         SoundManager.Instance.m_ASBGM.volume = even;
-        SoundManager.Instance.m_ASEffect.volume = even * (float)0.8;
+        SoundManager.Instance.m_ASEffect.volume = even * 0.8f;
         GMObj.GetComponent<GameMain>().saveData();
         GMObj.setMusicValue(even);
     }
