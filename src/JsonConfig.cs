@@ -35,16 +35,11 @@ public class JsonConfig : MonoBehaviour
         {
             // The "as TextAsset" cast yields null when the resource is missing or of another type,
             // so the .text read that follows would throw.
-            TextAsset textAsset = Resources.Load("Config/boll_award") as TextAsset;
-            this.boll_award = JsonMapper.ToObject(textAsset.text);
-            TextAsset textAsset2 = Resources.Load("Config/consume") as TextAsset;
-            this.consume = JsonMapper.ToObject(textAsset2.text);
-            TextAsset textAsset3 = Resources.Load("Config/jumao") as TextAsset;
-            this.jumao = JsonMapper.ToObject(textAsset3.text);
-            TextAsset textAsset4 = Resources.Load("Config/experience") as TextAsset;
-            this.experience = JsonMapper.ToObject(textAsset4.text);
-            TextAsset textAsset5 = Resources.Load("Config/level") as TextAsset;
-            this.level = JsonMapper.ToObject(textAsset5.text);
+            this.boll_award = JsonMapper.ToObject((Resources.Load("Config/boll_award") as TextAsset).text);
+            this.consume = JsonMapper.ToObject((Resources.Load("Config/consume") as TextAsset).text);
+            this.jumao = JsonMapper.ToObject((Resources.Load("Config/jumao") as TextAsset).text);
+            this.experience = JsonMapper.ToObject((Resources.Load("Config/experience") as TextAsset).text);
+            this.level = JsonMapper.ToObject((Resources.Load("Config/level") as TextAsset).text);
             // The flag is set only after all five tables parse. A throw partway through leaves it
             // false, so the next call tries all five again.
             this.isInit = true;
@@ -167,11 +162,9 @@ public class JsonConfig : MonoBehaviour
         // Counts whole minutes since DateTime's default value, year 1, in local time. Casting to
         // int stays in range, because about 2025 years is roughly 1.06 billion minutes, which is
         // below int.MaxValue.
-        TimeSpan timeSpan = DateTime.Now - default(DateTime);
-        double totalMinutes = timeSpan.TotalMinutes;
         // The component field is updated as well, so the in-memory offline time matches the value
         // just saved.
-        GameObject.Find("Main_t").transform.Find("Main").transform.Find("jumao").GetComponent<Main_Jumao>().上次下线时间 = (int)totalMinutes;
+        GameObject.Find("Main_t").transform.Find("Main").transform.Find("jumao").GetComponent<Main_Jumao>().上次下线时间 = (int)(DateTime.Now - default(DateTime)).TotalMinutes;
         jsonData["outline"] = GameObject.Find("Main_t").transform.Find("Main").transform.Find("jumao").GetComponent<Main_Jumao>().上次下线时间;
         // The experience block is written only when the list has cats, so the loader must treat a
         // missing "baimaoexp" key as having no cats.

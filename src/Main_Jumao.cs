@@ -102,18 +102,8 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public int 获得拟态猫数量()
     {
-        int num = 0;
-        int num2 = num;
-        Vector2 vector = 计算满星(baimaoList);
-        int num3 = num2 + (int)vector.y;
-        vector = 计算满星(heimaoList);
-        int num4 = num3 + (int)vector.y;
-        vector = 计算满星(lanmaoList);
-        int num5 = num4 + (int)vector.y;
-        vector = 计算满星(hongmaoList);
-        int num6 = num5 + (int)vector.y;
-        vector = 计算满星(huangmaoList);
-        return num6 + (int)vector.y;
+        return (int)计算满星(baimaoList).y + (int)计算满星(heimaoList).y + (int)计算满星(lanmaoList).y
+            + (int)计算满星(hongmaoList).y + (int)计算满星(huangmaoList).y;
     }
 
     /// <summary>
@@ -446,8 +436,7 @@ public partial class Main_Jumao : MonoBehaviour
         {
             num = 1;
         }
-        int num2 = 0;
-        num2 = (int)GMmanager.jsonConfig.jumao[num.ToString()]["jumao"];
+        int num2 = (int)GMmanager.jsonConfig.jumao[num.ToString()]["jumao"];
         if (拟态 == 1)
         {
             num2 *= 10;
@@ -1607,7 +1596,6 @@ public partial class Main_Jumao : MonoBehaviour
         maoXinXi.obj = gameObject;
         maoXinXi.isExe = false;
         maoXinXi.type = mao + 1;
-        int num = base.gameObject.GetComponent<Layout>().maoObj.Length;
         // The Layout array is indexed by maoSize, so it must be longer than the largest cat count.
         base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = gameObject;
         this.maoSize++;
@@ -1660,7 +1648,7 @@ public partial class Main_Jumao : MonoBehaviour
                     obj.GetComponent<maoButton>().消失();
                     UnityEngine.Object.Destroy(obj);
                     a.RemoveAt(i);
-                    GameObject gameObject = UnityEngine.Object.Instantiate(this.shengjilizi[2]);
+                    UnityEngine.Object.Instantiate(this.shengjilizi[2]);
                     break;
                 }
             }
@@ -1748,7 +1736,6 @@ public partial class Main_Jumao : MonoBehaviour
         maoXinXi.obj = gameObject;
         maoXinXi.isExe = false;
         maoXinXi.type = mao;
-        int num = base.gameObject.GetComponent<Layout>().maoObj.Length;
         base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = gameObject;
         this.maoSize++;
         gameObject.GetComponent<MaoMove>().index = this.maoAll;
@@ -1811,7 +1798,6 @@ public partial class Main_Jumao : MonoBehaviour
         maoXinXi.obj = gameObject;
         maoXinXi.isExe = false;
         maoXinXi.type = mao;
-        int num = base.gameObject.GetComponent<Layout>().maoObj.Length;
         base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = gameObject;
         this.maoSize++;
         gameObject.GetComponent<MaoMove>().index = this.maoAll;
@@ -1981,8 +1967,7 @@ public partial class Main_Jumao : MonoBehaviour
         this.开始时间 = Time.time;
         // Minutes since year 1 minus the saved logout minute. Every 30 minutes away unlocks one
         // more timed reward, up to 20 slots.
-        TimeSpan timeSpan = DateTime.Now - default(DateTime);
-        int num2 = (int)timeSpan.TotalMinutes - this.上次下线时间;
+        int num2 = (int)(DateTime.Now - default(DateTime)).TotalMinutes - this.上次下线时间;
         // For example, 95 minutes away gives 95 / 30 + 1 = 4, which turns on slots 1 to 3.
         num2 = num2 / 30 + 1;
         if (num2 > 21)

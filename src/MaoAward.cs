@@ -88,8 +88,7 @@ public class MaoAward : MonoBehaviour
         // 501-799 gives 1.2x, 801-999 gives 1.5x. Exactly 500 or 800 keeps the previous item and
         // multiplier.
         if (this.gameObject.GetComponent<MaoMove>().拟态 != 0 ) {
-            int tran =0;
-            tran = Random.Range(0, 1000);
+            int tran = Random.Range(0, 1000);
             if (tran < 500) {
                 this.随机倍数 = 1;
                 daoju = 拟态道具[0];
@@ -211,8 +210,7 @@ public class MaoAward : MonoBehaviour
     /// stay in step with setAwardState.
     /// </summary>
     public int 获得自动资源() {
-        int awardNumTemp = 0;
-        awardNumTemp = awardSize + (int)(awardSize * this.gameObject.GetComponent<MaoMove>().星级);
+        int awardNumTemp = awardSize + (int)(awardSize * this.gameObject.GetComponent<MaoMove>().星级);
         switch (this.type)  {
             case 1:
                 awardNumTemp = (int)(awardNumTemp / 7.5f);
