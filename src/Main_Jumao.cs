@@ -36,8 +36,8 @@ public partial class Main_Jumao : MonoBehaviour
         每日抽奖次数 = 3;
         每日抽奖第一次 = 1;
         layoutTimeStart = Time.time;
-        Animator mainCanvas = GameObject.Find("Main Camera").transform.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("tishichuangkou").GetComponent<Animator>();
-        mainCanvas.enabled = false;
+        Animator 提示窗口动画 = GameObject.Find("Main Camera").transform.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("tishichuangkou").GetComponent<Animator>();
+        提示窗口动画.enabled = false;
         if (SoundManager.Instance.m_ASBGM == null)
         {
             SoundManager.Instance.Init();
@@ -606,11 +606,11 @@ public partial class Main_Jumao : MonoBehaviour
                 // feeding.
                 if (Time.time - bigbgmtime > 0f)
                 {
-                    GameObject gameObject = UnityEngine.Object.Instantiate(食用效果);
-                    gameObject.SetActive(true);
-                    gameObject.GetComponent<shiyongxiaoguo>().调用 = this.空回调;
-                    gameObject.GetComponent<shiyongxiaoguo>().mubiao = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y);
-                    gameObject.transform.localPosition = new Vector3(gameObject.GetComponent<shiyongxiaoguo>().statePos.x, gameObject.GetComponent<shiyongxiaoguo>().statePos.y);
+                    GameObject 效果 = UnityEngine.Object.Instantiate(食用效果);
+                    效果.SetActive(true);
+                    效果.GetComponent<shiyongxiaoguo>().调用 = this.空回调;
+                    效果.GetComponent<shiyongxiaoguo>().mubiao = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y);
+                    效果.transform.localPosition = new Vector3(效果.GetComponent<shiyongxiaoguo>().statePos.x, 效果.GetComponent<shiyongxiaoguo>().statePos.y);
                     SoundManager.Instance.PlayEffect(SoundName.chidongxi, 1f);
                     bigbgmtime = Time.time + 0.12f;
                 }
@@ -851,10 +851,10 @@ public partial class Main_Jumao : MonoBehaviour
         }
         base.gameObject.GetComponent<MaoMoudle>().reduceFood(baimaoNum);
         this.baimao.y += 1f;
-        GameObject gameObject = newMao(0, new Vector2());
+        GameObject 猫 = newMao(0, new Vector2());
         if (GameObject.Find("storeBack") != null)
         {
-            gameObject.GetComponent<BoxCollider2D>().enabled = true;
+            猫.GetComponent<BoxCollider2D>().enabled = true;
         }
         GMmanager.saveData();
         SoundManager.Instance.PlayEffect(SoundName.goumai, 1f);
@@ -948,9 +948,9 @@ public partial class Main_Jumao : MonoBehaviour
                                     obj3.GetComponent<maoButton>().消失();
                                     UnityEngine.Object.Destroy(obj3);
                                     this.baimaoList.RemoveAt(k);
-                                    GameObject gameObject = UnityEngine.Object.Instantiate(this.shengjilizi[0]);
-                                    gameObject.transform.position = new Vector3(vector.x, vector.y);
-                                    gameObject.GetComponent<shengjiMove>().mubiaodian = new Vector2(v.x, v.y);
+                                    GameObject 粒子 = UnityEngine.Object.Instantiate(this.shengjilizi[0]);
+                                    粒子.transform.position = new Vector3(vector.x, vector.y);
+                                    粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(v.x, v.y);
                                     break;
                                 }
                             }
@@ -982,11 +982,11 @@ public partial class Main_Jumao : MonoBehaviour
         }
         base.gameObject.GetComponent<MaoMoudle>().reduceFood(heimaoNum);
         this.heimao.y += 1f;
-        GameObject gameObject2 = this.newMao(1, v);
-        gameObject2.GetComponent<MaoMove>().shengjixiaoguo();
+        GameObject 猫 = this.newMao(1, v);
+        猫.GetComponent<MaoMove>().shengjixiaoguo();
         if (GameObject.Find("storeBack") != null)
         {
-            gameObject2.GetComponent<BoxCollider2D>().enabled = true;
+            猫.GetComponent<BoxCollider2D>().enabled = true;
         }
         GMmanager.saveData();
         this.initLayout();
@@ -1079,9 +1079,9 @@ public partial class Main_Jumao : MonoBehaviour
                                         obj3.GetComponent<maoButton>().消失();
                                         UnityEngine.Object.Destroy(obj3);
                                         this.heimaoList.RemoveAt(l);
-                                        GameObject gameObject = UnityEngine.Object.Instantiate(this.shengjilizi[1]);
-                                        gameObject.transform.position = new Vector3(vector2.x, vector2.y);
-                                        gameObject.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
+                                        GameObject 粒子 = UnityEngine.Object.Instantiate(this.shengjilizi[1]);
+                                        粒子.transform.position = new Vector3(vector2.x, vector2.y);
+                                        粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
                                         break;
                                     }
                                 }
@@ -1110,11 +1110,11 @@ public partial class Main_Jumao : MonoBehaviour
         }
         base.gameObject.GetComponent<MaoMoudle>().reduceFood(lanmaoNum);
         this.lanmao.y += 1f;
-        GameObject gameObject2 = this.newMao(2, vector);
-        gameObject2.GetComponent<MaoMove>().shengjixiaoguo();
+        GameObject 猫 = this.newMao(2, vector);
+        猫.GetComponent<MaoMove>().shengjixiaoguo();
         if (GameObject.Find("storeBack") != null)
         {
-            gameObject2.GetComponent<BoxCollider2D>().enabled = true;
+            猫.GetComponent<BoxCollider2D>().enabled = true;
         }
         GMmanager.saveData();
         this.initLayout();
@@ -1206,9 +1206,9 @@ public partial class Main_Jumao : MonoBehaviour
                                         obj3.GetComponent<maoButton>().消失();
                                         UnityEngine.Object.Destroy(obj3);
                                         this.lanmaoList.RemoveAt(l);
-                                        GameObject gameObject = UnityEngine.Object.Instantiate(this.shengjilizi[2]);
-                                        gameObject.transform.position = new Vector3(vector2.x, vector2.y);
-                                        gameObject.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
+                                        GameObject 粒子 = UnityEngine.Object.Instantiate(this.shengjilizi[2]);
+                                        粒子.transform.position = new Vector3(vector2.x, vector2.y);
+                                        粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
                                         break;
                                     }
                                 }
@@ -1237,11 +1237,11 @@ public partial class Main_Jumao : MonoBehaviour
         }
         base.gameObject.GetComponent<MaoMoudle>().reduceFood(hongmaoNum);
         this.hongmao.y += 1f;
-        GameObject gameObject2 = this.newMao(3, vector);
-        gameObject2.GetComponent<MaoMove>().shengjixiaoguo();
+        GameObject 猫 = this.newMao(3, vector);
+        猫.GetComponent<MaoMove>().shengjixiaoguo();
         if (GameObject.Find("storeBack") != null)
         {
-            gameObject2.GetComponent<BoxCollider2D>().enabled = true;
+            猫.GetComponent<BoxCollider2D>().enabled = true;
         }
         GMmanager.saveData();
         this.initLayout();
@@ -1549,22 +1549,22 @@ public partial class Main_Jumao : MonoBehaviour
 
     public void syncStoreShow()
     {
-        GameObject gameObject = GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("store").gameObject;
-        gameObject.transform.Find("baimao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getBaimaoNum().ToString();
-        gameObject.transform.Find("heimao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getHeimaoNum().ToString();
-        gameObject.transform.Find("lanmao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getLanmaoNum().ToString();
-        gameObject.transform.Find("hongmao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getHongmaoNum().ToString();
+        GameObject store = GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("store").gameObject;
+        store.transform.Find("baimao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getBaimaoNum().ToString();
+        store.transform.Find("heimao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getHeimaoNum().ToString();
+        store.transform.Find("lanmao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getLanmaoNum().ToString();
+        store.transform.Find("hongmao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getHongmaoNum().ToString();
         if (GMmanager.getCurLevel().x >= 50f)
         {
-            gameObject.transform.Find("jumaoshiyong").transform.Find("Text1").gameObject.SetActive(false);
-            gameObject.transform.Find("jumaoshiyong").transform.Find("Text").GetComponent<Text>().text = "你已经很胖了, 不能再吃了";
-            gameObject.transform.Find("jumaoshiyong").transform.Find("Text").GetComponent<Text>().fontSize = 65;
+            store.transform.Find("jumaoshiyong").transform.Find("Text1").gameObject.SetActive(false);
+            store.transform.Find("jumaoshiyong").transform.Find("Text").GetComponent<Text>().text = "你已经很胖了, 不能再吃了";
+            store.transform.Find("jumaoshiyong").transform.Find("Text").GetComponent<Text>().fontSize = 65;
         }
         else
         {
-            gameObject.transform.Find("jumaoshiyong").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getJumaoNum().ToString();
+            store.transform.Find("jumaoshiyong").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getJumaoNum().ToString();
         }
-        gameObject.transform.Find("chuzheng").transform.Find("Text").gameObject.GetComponent<Text>().text = (GMmanager.dayCZSize - GMmanager.curCZsize).ToString();
+        store.transform.Find("chuzheng").transform.Find("Text").gameObject.GetComponent<Text>().text = (GMmanager.dayCZSize - GMmanager.curCZsize).ToString();
     }
 
     public void initAddmao(int mao, int style, bool 拟态)
@@ -1578,29 +1578,29 @@ public partial class Main_Jumao : MonoBehaviour
     public GameObject newMao(int mao, Vector2 pos)
     {
         Vector3 vector = new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), UnityEngine.Random.Range(-1.5f, 1.5f));
-        GameObject gameObject = UnityEngine.Object.Instantiate(this.maoObj[mao]);
-        gameObject.name = "mao" + this.maoSize.ToString();
-        gameObject.transform.SetParent(GameObject.Find("maoguanli").transform);
+        GameObject 猫 = UnityEngine.Object.Instantiate(this.maoObj[mao]);
+        猫.name = "mao" + this.maoSize.ToString();
+        猫.transform.SetParent(GameObject.Find("maoguanli").transform);
         if (pos.x == 0f)
         {
             pos = base.gameObject.transform.position;
         }
-        gameObject.transform.position = new Vector3(pos.x, pos.y, 10f);
-        gameObject.GetComponent<MaoMove>().setTerget(vector);
-        gameObject.GetComponent<MaoMove>().setXianzhi(1.5f);
+        猫.transform.position = new Vector3(pos.x, pos.y, 10f);
+        猫.GetComponent<MaoMove>().setTerget(vector);
+        猫.GetComponent<MaoMove>().setXianzhi(1.5f);
         base.gameObject.GetComponent<MaoMoudle>().addMaoSize(1);
         this.mZhi.mao++;
         this.layerAdd -= 0.1f;
         MaoXinXi maoXinXi;
         maoXinXi.style = 0;
-        maoXinXi.obj = gameObject;
+        maoXinXi.obj = 猫;
         maoXinXi.isExe = false;
         maoXinXi.type = mao + 1;
         // The Layout array is indexed by maoSize, so it must be longer than the largest cat count.
-        base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = gameObject;
+        base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = 猫;
         this.maoSize++;
-        gameObject.GetComponent<MaoMove>().index = this.maoAll;
-        gameObject.GetComponent<MaoMove>().重置目标(true);
+        猫.GetComponent<MaoMove>().index = this.maoAll;
+        猫.GetComponent<MaoMove>().重置目标(true);
         this.maoAll++;
         if (mao == 0)
         {
@@ -1628,7 +1628,7 @@ public partial class Main_Jumao : MonoBehaviour
         }
         this.syncStoreShow();
         this.openMaojiao();
-        return gameObject;
+        return 猫;
     }
 
     /// <summary>
@@ -1724,22 +1724,22 @@ public partial class Main_Jumao : MonoBehaviour
                 break;
         }
         new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), UnityEngine.Random.Range(-1.5f, 1.5f));
-        GameObject gameObject = UnityEngine.Object.Instantiate(this.maoObj[mao - 1]);
-        gameObject.name = "mao" + this.maoSize.ToString();
-        gameObject.transform.SetParent(GameObject.Find("maoguanli").transform);
-        gameObject.transform.position = new Vector3(vector.x, vector.y, 10f);
-        gameObject.GetComponent<MaoMove>().setXianzhi(1.5f);
+        GameObject 猫 = UnityEngine.Object.Instantiate(this.maoObj[mao - 1]);
+        猫.name = "mao" + this.maoSize.ToString();
+        猫.transform.SetParent(GameObject.Find("maoguanli").transform);
+        猫.transform.position = new Vector3(vector.x, vector.y, 10f);
+        猫.GetComponent<MaoMove>().setXianzhi(1.5f);
         base.gameObject.GetComponent<MaoMoudle>().addMaoSize(1);
         this.mZhi.mao++;
         this.layerAdd -= 0.1f;
         maoXinXi.style = 0;
-        maoXinXi.obj = gameObject;
+        maoXinXi.obj = 猫;
         maoXinXi.isExe = false;
         maoXinXi.type = mao;
-        base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = gameObject;
+        base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = 猫;
         this.maoSize++;
-        gameObject.GetComponent<MaoMove>().index = this.maoAll;
-        gameObject.GetComponent<MaoMove>().重置目标(true);
+        猫.GetComponent<MaoMove>().index = this.maoAll;
+        猫.GetComponent<MaoMove>().重置目标(true);
         this.maoAll++;
         if (mao - 1 == 0)
         {
@@ -1779,29 +1779,29 @@ public partial class Main_Jumao : MonoBehaviour
         GMmanager.saveData();
         this.openMaojiao();
         this.计算满星拟态猫();
-        return gameObject;
+        return 猫;
     }
 
     public void 直接new一个猫(int mao, Vector3 poi, bool 拟态)
     {
         new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), UnityEngine.Random.Range(-1.5f, 1.5f));
-        GameObject gameObject = UnityEngine.Object.Instantiate(this.maoObj[mao - 1]);
-        gameObject.name = "mao" + this.maoSize.ToString();
-        gameObject.transform.SetParent(GameObject.Find("maoguanli").transform);
-        gameObject.transform.position = new Vector3(poi.x, poi.y, 10f);
-        gameObject.GetComponent<MaoMove>().setXianzhi(1.5f);
+        GameObject 猫 = UnityEngine.Object.Instantiate(this.maoObj[mao - 1]);
+        猫.name = "mao" + this.maoSize.ToString();
+        猫.transform.SetParent(GameObject.Find("maoguanli").transform);
+        猫.transform.position = new Vector3(poi.x, poi.y, 10f);
+        猫.GetComponent<MaoMove>().setXianzhi(1.5f);
         base.gameObject.GetComponent<MaoMoudle>().addMaoSize(1);
         this.mZhi.mao++;
         this.layerAdd -= 0.1f;
         MaoXinXi maoXinXi;
         maoXinXi.style = 0;
-        maoXinXi.obj = gameObject;
+        maoXinXi.obj = 猫;
         maoXinXi.isExe = false;
         maoXinXi.type = mao;
-        base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = gameObject;
+        base.gameObject.GetComponent<Layout>().maoObj[this.maoSize] = 猫;
         this.maoSize++;
-        gameObject.GetComponent<MaoMove>().index = this.maoAll;
-        gameObject.GetComponent<MaoMove>().重置目标(true);
+        猫.GetComponent<MaoMove>().index = this.maoAll;
+        猫.GetComponent<MaoMove>().重置目标(true);
         this.maoAll++;
         if (mao - 1 == 0)
         {
@@ -1842,7 +1842,7 @@ public partial class Main_Jumao : MonoBehaviour
         this.openMaojiao();
         if (拟态)
         {
-            gameObject.GetComponent<MaoMove>().拟态 = 1;
+            猫.GetComponent<MaoMove>().拟态 = 1;
         }
         this.计算满星拟态猫();
     }

@@ -267,24 +267,24 @@ public class mUIScript : MonoBehaviour {
     //调整界面称重的显示
     public void gengxinTizhong()
     {
-		float z = GameObject.Find("jumao").GetComponent<Main_Jumao>().growUp;
-		float y = GameObject.Find("jumao").GetComponent<Main_Jumao>().BigNum;
+		float growUp = GameObject.Find("jumao").GetComponent<Main_Jumao>().growUp;
+		float bigNum = GameObject.Find("jumao").GetComponent<Main_Jumao>().BigNum;
 		float bigWeight = GameObject.Find("jumao").GetComponent<Main_Jumao>().拟态 * 3;
 		// Weight shown = (2 + growUp / (BigNum - 100)) rounded to three decimals, times 拟态 * 3
 		// when that is positive. With growUp 50 and BigNum 200 that gives 2.5, and 2.5 * 3 = 7.5
 		// when 拟态 is 1.
-		gameObject.transform.Find("Content").transform.Find("tizhong").gameObject.GetComponent<Text>().text = (Mathf.Round((((2 + (z / (y - 100)))) * 1000))/ 1000 * (bigWeight <= 0 ? 1 : bigWeight)).ToString();
+		gameObject.transform.Find("Content").transform.Find("tizhong").gameObject.GetComponent<Text>().text = (Mathf.Round((((2 + (growUp / (bigNum - 100)))) * 1000))/ 1000 * (bigWeight <= 0 ? 1 : bigWeight)).ToString();
     }
 
     /// <summary>
     /// Effects play at 80% of the slider value. Saving happens before setMusicValue, so the value
     /// written is whatever GameMain held before this change.
     /// </summary>
-    public void musicValue(float even){
-        SoundManager.Instance.m_ASBGM.volume = even;
-        SoundManager.Instance.m_ASEffect.volume = even * 0.8f;
+    public void musicValue(float value){
+        SoundManager.Instance.m_ASBGM.volume = value;
+        SoundManager.Instance.m_ASEffect.volume = value * 0.8f;
         GMObj.GetComponent<GameMain>().saveData();
-        GMObj.setMusicValue(even);
+        GMObj.setMusicValue(value);
     }
 
 

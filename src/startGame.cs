@@ -190,8 +190,8 @@ public class startGame : MonoBehaviour {
 		} else {
 			Color _c = new Color (168 / 255f, 168 / 255f, 168 / 255f);
 			GameObject.Find ("加载动画").transform.Find ("Image").GetComponent<Image> ().color = _c;
-			int _每天自动挂一条鱼的次数 = UnityEngine.Random.Range (0, 5);
-			switch (_每天自动挂一条鱼的次数) {
+			int 插图序号 = UnityEngine.Random.Range (0, 5);
+			switch (插图序号) {
 			case 0:
 				GameObject.Find ("加载动画").transform.Find ("Image").GetComponent<Image> ().sprite = 加载插图 [0];
 				break;
