@@ -831,20 +831,20 @@ public class JsonConfig : MonoBehaviour
     {
         GameMain component = GameObject.Find("bg_map").GetComponent<GameMain>();
         JsonData jsonData = new JsonData();
-        int num = 0;
+        int index = 0;
         jsonData["gameSize"] = component.gameSize;
         jsonData["czSize"] = component.curCZsize;
         jsonData["oldDay"] = component.gameTime;
         foreach (object obj in component.chuzhengdemao)
         {
             GameMain.CZMaoXinXi czmaoXinXi = (GameMain.CZMaoXinXi)obj;
-            jsonData[num.ToString()] = new JsonData();
-            jsonData[num.ToString()]["dian"] = czmaoXinXi.dian;
+            jsonData[index.ToString()] = new JsonData();
+            jsonData[index.ToString()]["dian"] = czmaoXinXi.dian;
             // The end time is a double written as a string, and the loader reads it back with
             // double.Parse.
-            jsonData[num.ToString()]["time"] = czmaoXinXi.overTime.ToString();
-            jsonData[num.ToString()]["type"] = czmaoXinXi.type;
-            num++;
+            jsonData[index.ToString()]["time"] = czmaoXinXi.overTime.ToString();
+            jsonData[index.ToString()]["type"] = czmaoXinXi.type;
+            index++;
         }
         string txt = jsonData.ToJson();
         WriteFile("CZMaoXinxi", txt);

@@ -116,26 +116,26 @@ public partial class Main_Jumao : MonoBehaviour
         {
             GMmanager = GameObject.Find("bg_map").GetComponent<GameMain>();
         }
-        int num = 0;
-        int num2 = 0;
-        Vector2 vector = 计算满星(baimaoList);
-        num += (int)vector.x;
-        num2 += (int)vector.y;
-        vector = 计算满星(heimaoList);
-        num += (int)vector.x;
-        num2 += (int)vector.y;
-        vector = 计算满星(lanmaoList);
-        num += (int)vector.x;
-        num2 += (int)vector.y;
-        vector = 计算满星(hongmaoList);
-        num += (int)vector.x;
-        num2 += (int)vector.y;
-        vector = 计算满星(huangmaoList);
-        num += (int)vector.x;
-        num2 += (int)vector.y;
+        int 满星猫 = 0;
+        int 拟态猫 = 0;
+        Vector2 数量 = 计算满星(baimaoList);
+        满星猫 += (int)数量.x;
+        拟态猫 += (int)数量.y;
+        数量 = 计算满星(heimaoList);
+        满星猫 += (int)数量.x;
+        拟态猫 += (int)数量.y;
+        数量 = 计算满星(lanmaoList);
+        满星猫 += (int)数量.x;
+        拟态猫 += (int)数量.y;
+        数量 = 计算满星(hongmaoList);
+        满星猫 += (int)数量.x;
+        拟态猫 += (int)数量.y;
+        数量 = 计算满星(huangmaoList);
+        满星猫 += (int)数量.x;
+        拟态猫 += (int)数量.y;
         // Each full-star cat adds 0.1. For example, 12 full-star cats give a bonus of 1.2.
-        this.满星猫增益 = num / 10f;
-        this.拟态猫增益 = num2 / 10f;
+        this.满星猫增益 = 满星猫 / 10f;
+        this.拟态猫增益 = 拟态猫 / 10f;
         this.等级增益 = GMmanager.getCurLevel().x / 10f;
         // Once the level reaches 49 (49 / 10 = 4.9), the level bonus jumps to a flat 6 instead of
         // growing to 5.
@@ -194,28 +194,28 @@ public partial class Main_Jumao : MonoBehaviour
     /// Returns x = the number of cats whose star level equals type + 1 (full), and y = the number
     /// of cats with a non-zero 拟态. Null entries are skipped.
     /// </summary>
-    private Vector2 计算满星(ArrayList a)
+    private Vector2 计算满星(ArrayList list)
     {
-        int num = 0;
-        int num2 = 0;
-        for (int i = 0; i < a.Count; i++)
+        int 满星猫 = 0;
+        int 拟态猫 = 0;
+        for (int i = 0; i < list.Count; i++)
         {
-            GameObject obj = ((MaoXinXi)a[i]).obj;
+            GameObject obj = ((MaoXinXi)list[i]).obj;
             if (obj != null)
             {
                 // Only an exact match counts here. addHeimao and the other merge methods use >=
                 // when they check for a full cat.
                 if (obj.GetComponent<MaoMove>().星级 == obj.GetComponent<MaoAward>().type + 1)
                 {
-                    num++;
+                    满星猫++;
                 }
                 if (obj.GetComponent<MaoMove>().拟态 != 0)
                 {
-                    num2++;
+                    拟态猫++;
                 }
             }
         }
-        return new Vector2(num, num2);
+        return new Vector2(满星猫, 拟态猫);
     }
 
     private void FixedUpdate()
@@ -436,20 +436,20 @@ public partial class Main_Jumao : MonoBehaviour
         {
             num = 1;
         }
-        int num2 = (int)GMmanager.jsonConfig.jumao[num.ToString()]["jumao"];
+        int 价格 = (int)GMmanager.jsonConfig.jumao[num.ToString()]["jumao"];
         if (拟态 == 1)
         {
-            num2 *= 10;
+            价格 *= 10;
         }
         if (拟态 == 2)
         {
-            num2 *= 100;
+            价格 *= 100;
         }
         if (拟态 == 3)
         {
-            num2 *= 1000;
+            价格 *= 1000;
         }
-        return num2;
+        return 价格;
     }
 
     public void addMao(int value)
@@ -703,8 +703,8 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public static Vector2 WorldToUGUIPosition(RectTransform canvasRectTransform, Camera camera, Vector3 worldPosition)
     {
-        Vector2 vector = camera.WorldToViewportPoint(worldPosition);
-        return new Vector2(canvasRectTransform.rect.width * vector.x - canvasRectTransform.rect.width / 2f, canvasRectTransform.rect.height * vector.y - canvasRectTransform.rect.height / 2f);
+        Vector2 viewport = camera.WorldToViewportPoint(worldPosition);
+        return new Vector2(canvasRectTransform.rect.width * viewport.x - canvasRectTransform.rect.width / 2f, canvasRectTransform.rect.height * viewport.y - canvasRectTransform.rect.height / 2f);
     }
 
     public void ceshiAddGrow()
@@ -735,17 +735,17 @@ public partial class Main_Jumao : MonoBehaviour
     {
         // The ad reward is 1e8 * (1 + level / 20) * form (forms below 1 count as 1). At level 20
         // in form 2, this is 4e8. It is cast to int, which overflows above about 2.1e9.
-        int num = (int)(1.0E+08f + 1.0E+08f * (GMmanager.getCurLevel().x / 20f) * ((拟态 > 0) ? 拟态 : 1f));
+        int 奖励 = (int)(1.0E+08f + 1.0E+08f * (GMmanager.getCurLevel().x / 20f) * ((拟态 > 0) ? 拟态 : 1f));
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.SetActive(true);
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.GetComponent<Animator>().enabled = true;
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.GetComponent<Animator>().Play("guanyuwomen");
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jangliguangbi").gameObject.SetActive(true);
-        GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().text = num.ToString();
-        if (num > 10000000)
+        GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().text = 奖励.ToString();
+        if (奖励 > 10000000)
         {
             GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 48;
         }
-        base.gameObject.GetComponent<MaoMoudle>().addFood(num);
+        base.gameObject.GetComponent<MaoMoudle>().addFood(奖励);
     }
 
     /// <summary>
@@ -754,35 +754,35 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public void 赠送奖励()
     {
-        int num = 0;
+        int 奖励 = 0;
         if (每日赠送 == 4)
         {
             // For example, with gameSize 100 and form 0, this gives 1e6 + 1e7 * 2 = 21,000,000.
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 50f) * ((拟态 > 0) ? 拟态 : 1f));
+            奖励 = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 50f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         if (每日赠送 == 3)
         {
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 40f) * ((拟态 > 0) ? 拟态 : 1f));
+            奖励 = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 40f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         if (每日赠送 == 2)
         {
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 30f) * ((拟态 > 0) ? 拟态 : 1f));
+            奖励 = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 30f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         if (每日赠送 == 1)
         {
-            num = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 20f) * ((拟态 > 0) ? 拟态 : 1f));
+            奖励 = (int)(1.0E+06f + 1.0E+07f * (GMmanager.gameSize / 20f) * ((拟态 > 0) ? 拟态 : 1f));
         }
         每日赠送--;
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.SetActive(true);
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.GetComponent<Animator>().enabled = true;
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").gameObject.GetComponent<Animator>().Play("guanyuwomen");
         GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jangliguangbi").gameObject.SetActive(true);
-        GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().text = num.ToString();
-        if (num > 10000000)
+        GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().text = 奖励.ToString();
+        if (奖励 > 10000000)
         {
             GameObject.Find("Main_t").transform.Find("Main").transform.Find("Canvas").transform.Find("jiangli").transform.Find("Text").gameObject.GetComponent<Text>().fontSize = 48;
         }
-        base.gameObject.GetComponent<MaoMoudle>().addFood(num);
+        base.gameObject.GetComponent<MaoMoudle>().addFood(奖励);
     }
 
     public void closeJiangli()
@@ -879,7 +879,7 @@ public partial class Main_Jumao : MonoBehaviour
             this.xieRuTishi("已达到最大上限, 请选择升级猫咪！");
             return;
         }
-        Vector2 v = base.gameObject.transform.position;
+        Vector2 新猫位置 = base.gameObject.transform.position;
         int heimaoNum = this.getHeimaoNum();
         if (heimaoNum >= this.mZhi.ziyuan)
         {
@@ -901,7 +901,7 @@ public partial class Main_Jumao : MonoBehaviour
             this.xieRuTishi("没有可以升级的猫咪！\n需要2只满级的小白猫哦~");
             return;
         }
-        int num = 0;
+        int 满星猫 = 0;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
             MaoXinXi maoXinXi = (MaoXinXi)this.baimaoList[i];
@@ -910,17 +910,17 @@ public partial class Main_Jumao : MonoBehaviour
                 GameObject obj = maoXinXi.obj;
                 if (obj.GetComponent<MaoMove>().星级 >= obj.GetComponent<MaoAward>().type + 1 && obj.GetComponent<MaoMove>().拟态 == 0)
                 {
-                    num++;
+                    满星猫++;
                 }
             }
         }
-        if (num < 2)
+        if (满星猫 < 2)
         {
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
             this.xieRuTishi("没有可以升级的猫咪！\n需要2只满级的小白猫哦~");
             return;
         }
-        if (num >= 2)
+        if (满星猫 >= 2)
         {
             for (int j = 0; j < this.baimaoList.Count; j++)
             {
@@ -930,7 +930,7 @@ public partial class Main_Jumao : MonoBehaviour
                     GameObject obj2 = maoXinXi2.obj;
                     if (obj2.GetComponent<MaoMove>().星级 >= obj2.GetComponent<MaoAward>().type + 1 && obj2.GetComponent<MaoMove>().拟态 == 0)
                     {
-                        v = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
+                        新猫位置 = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
                         obj2.GetComponent<maoButton>().消失();
                         UnityEngine.Object.Destroy(obj2);
                         this.baimaoList.RemoveAt(j);
@@ -944,19 +944,19 @@ public partial class Main_Jumao : MonoBehaviour
                                 GameObject obj3 = maoXinXi3.obj;
                                 if (obj3.GetComponent<MaoMove>().星级 >= obj3.GetComponent<MaoAward>().type + 1 && obj3.GetComponent<MaoMove>().拟态 == 0)
                                 {
-                                    Vector2 vector = new Vector2(obj3.transform.position.x, obj3.transform.position.y);
+                                    Vector2 粒子起点 = new Vector2(obj3.transform.position.x, obj3.transform.position.y);
                                     obj3.GetComponent<maoButton>().消失();
                                     UnityEngine.Object.Destroy(obj3);
                                     this.baimaoList.RemoveAt(k);
                                     GameObject 粒子 = UnityEngine.Object.Instantiate(this.shengjilizi[0]);
-                                    粒子.transform.position = new Vector3(vector.x, vector.y);
-                                    粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(v.x, v.y);
+                                    粒子.transform.position = new Vector3(粒子起点.x, 粒子起点.y);
+                                    粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(新猫位置.x, 新猫位置.y);
                                     break;
                                 }
                             }
                         }
                         // The counts drop by 2 even when the inner scan finds no second cat. The
-                        // num >= 2 check above is what makes a second cat present.
+                        // 满星猫 >= 2 check above is what makes a second cat present.
                         this.maoSize -= 2;
                         this.baimao.y -= 2f;
                         this.mZhi.mao -= 2;
@@ -977,12 +977,12 @@ public partial class Main_Jumao : MonoBehaviour
         // charges no cost.
         if (this.jilv((int)heimao.y))
         {
-            this.addHuangmao(v);
+            this.addHuangmao(新猫位置);
             return;
         }
         base.gameObject.GetComponent<MaoMoudle>().reduceFood(heimaoNum);
         this.heimao.y += 1f;
-        GameObject 猫 = this.newMao(1, v);
+        GameObject 猫 = this.newMao(1, 新猫位置);
         猫.GetComponent<MaoMove>().shengjixiaoguo();
         if (GameObject.Find("storeBack") != null)
         {
@@ -1011,7 +1011,7 @@ public partial class Main_Jumao : MonoBehaviour
             return;
         }
         int lanmaoNum = this.getLanmaoNum();
-        Vector2 vector = default(Vector2);
+        Vector2 新猫位置 = default(Vector2);
         if (lanmaoNum >= this.mZhi.ziyuan)
         {
             if (每日赠送 > 0)
@@ -1032,7 +1032,7 @@ public partial class Main_Jumao : MonoBehaviour
             this.xieRuTishi("没有可以升级的猫咪！\n需要3只满级的小灰猫哦~");
             return;
         }
-        int num = 0;
+        int 满星猫 = 0;
         for (int i = 0; i < this.heimaoList.Count; i++)
         {
             MaoXinXi maoXinXi = (MaoXinXi)this.heimaoList[i];
@@ -1041,17 +1041,17 @@ public partial class Main_Jumao : MonoBehaviour
                 GameObject obj = maoXinXi.obj;
                 if (obj.GetComponent<MaoMove>().星级 >= obj.GetComponent<MaoAward>().type + 1 && obj.GetComponent<MaoMove>().拟态 == 0)
                 {
-                    num++;
+                    满星猫++;
                 }
             }
         }
-        if (num < 3)
+        if (满星猫 < 3)
         {
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
             this.xieRuTishi("没有可以升级的猫咪！\n需要3只满级的小灰猫哦~");
             return;
         }
-        if (num >= 3)
+        if (满星猫 >= 3)
         {
             for (int j = 0; j < this.heimaoList.Count; j++)
             {
@@ -1061,7 +1061,7 @@ public partial class Main_Jumao : MonoBehaviour
                     GameObject obj2 = maoXinXi2.obj;
                     if (obj2.GetComponent<MaoMove>().星级 >= obj2.GetComponent<MaoAward>().type + 1 && obj2.GetComponent<MaoMove>().拟态 == 0)
                     {
-                        vector = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
+                        新猫位置 = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
                         obj2.GetComponent<maoButton>().消失();
                         UnityEngine.Object.Destroy(obj2);
                         this.heimaoList.RemoveAt(j);
@@ -1075,13 +1075,13 @@ public partial class Main_Jumao : MonoBehaviour
                                     GameObject obj3 = maoXinXi3.obj;
                                     if (obj3.GetComponent<MaoMove>().星级 >= obj3.GetComponent<MaoAward>().type + 1 && obj3.GetComponent<MaoMove>().拟态 == 0)
                                     {
-                                        Vector2 vector2 = new Vector2(obj3.transform.position.x, obj3.transform.position.y);
+                                        Vector2 粒子起点 = new Vector2(obj3.transform.position.x, obj3.transform.position.y);
                                         obj3.GetComponent<maoButton>().消失();
                                         UnityEngine.Object.Destroy(obj3);
                                         this.heimaoList.RemoveAt(l);
                                         GameObject 粒子 = UnityEngine.Object.Instantiate(this.shengjilizi[1]);
-                                        粒子.transform.position = new Vector3(vector2.x, vector2.y);
-                                        粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
+                                        粒子.transform.position = new Vector3(粒子起点.x, 粒子起点.y);
+                                        粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(新猫位置.x, 新猫位置.y);
                                         break;
                                     }
                                 }
@@ -1105,12 +1105,12 @@ public partial class Main_Jumao : MonoBehaviour
         }
         if (this.jilv((int)lanmao.y))
         {
-            this.addHuangmao(vector);
+            this.addHuangmao(新猫位置);
             return;
         }
         base.gameObject.GetComponent<MaoMoudle>().reduceFood(lanmaoNum);
         this.lanmao.y += 1f;
-        GameObject 猫 = this.newMao(2, vector);
+        GameObject 猫 = this.newMao(2, 新猫位置);
         猫.GetComponent<MaoMove>().shengjixiaoguo();
         if (GameObject.Find("storeBack") != null)
         {
@@ -1138,7 +1138,7 @@ public partial class Main_Jumao : MonoBehaviour
             return;
         }
         int hongmaoNum = this.getHongmaoNum();
-        Vector2 vector = default(Vector2);
+        Vector2 新猫位置 = default(Vector2);
         if (hongmaoNum >= this.mZhi.ziyuan)
         {
             if (每日赠送 > 0)
@@ -1159,7 +1159,7 @@ public partial class Main_Jumao : MonoBehaviour
             this.xieRuTishi("没有可以升级的猫咪！\n需要4只满级的小蓝猫哦~");
             return;
         }
-        int num = 0;
+        int 满星猫 = 0;
         for (int i = 0; i < this.lanmaoList.Count; i++)
         {
             MaoXinXi maoXinXi = (MaoXinXi)this.lanmaoList[i];
@@ -1168,17 +1168,17 @@ public partial class Main_Jumao : MonoBehaviour
                 GameObject obj = maoXinXi.obj;
                 if (obj.GetComponent<MaoMove>().星级 >= obj.GetComponent<MaoAward>().type + 1 && obj.GetComponent<MaoMove>().拟态 == 0)
                 {
-                    num++;
+                    满星猫++;
                 }
             }
         }
-        if (num < 4)
+        if (满星猫 < 4)
         {
             SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
             this.xieRuTishi("没有可以升级的猫咪！\n需要4只满级的小蓝猫哦~");
             return;
         }
-        if (num >= 4)
+        if (满星猫 >= 4)
         {
             for (int j = 0; j < this.lanmaoList.Count; j++)
             {
@@ -1188,7 +1188,7 @@ public partial class Main_Jumao : MonoBehaviour
                     GameObject obj2 = maoXinXi2.obj;
                     if (obj2.GetComponent<MaoMove>().星级 >= obj2.GetComponent<MaoAward>().type + 1 && obj2.GetComponent<MaoMove>().拟态 == 0)
                     {
-                        vector = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
+                        新猫位置 = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
                         obj2.GetComponent<maoButton>().消失();
                         UnityEngine.Object.Destroy(obj2);
                         this.lanmaoList.RemoveAt(j);
@@ -1202,13 +1202,13 @@ public partial class Main_Jumao : MonoBehaviour
                                     GameObject obj3 = maoXinXi3.obj;
                                     if (obj3.GetComponent<MaoMove>().星级 >= obj3.GetComponent<MaoAward>().type + 1 && obj3.GetComponent<MaoMove>().拟态 == 0)
                                     {
-                                        Vector2 vector2 = new Vector2(obj3.transform.position.x, obj3.transform.position.y);
+                                        Vector2 粒子起点 = new Vector2(obj3.transform.position.x, obj3.transform.position.y);
                                         obj3.GetComponent<maoButton>().消失();
                                         UnityEngine.Object.Destroy(obj3);
                                         this.lanmaoList.RemoveAt(l);
                                         GameObject 粒子 = UnityEngine.Object.Instantiate(this.shengjilizi[2]);
-                                        粒子.transform.position = new Vector3(vector2.x, vector2.y);
-                                        粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(vector.x, vector.y);
+                                        粒子.transform.position = new Vector3(粒子起点.x, 粒子起点.y);
+                                        粒子.GetComponent<shengjiMove>().mubiaodian = new Vector2(新猫位置.x, 新猫位置.y);
                                         break;
                                     }
                                 }
@@ -1232,12 +1232,12 @@ public partial class Main_Jumao : MonoBehaviour
         }
         if (this.jilv((int)hongmao.y))
         {
-            this.addHuangmao(vector);
+            this.addHuangmao(新猫位置);
             return;
         }
         base.gameObject.GetComponent<MaoMoudle>().reduceFood(hongmaoNum);
         this.hongmao.y += 1f;
-        GameObject 猫 = this.newMao(3, vector);
+        GameObject 猫 = this.newMao(3, 新猫位置);
         猫.GetComponent<MaoMove>().shengjixiaoguo();
         if (GameObject.Find("storeBack") != null)
         {
@@ -1309,8 +1309,8 @@ public partial class Main_Jumao : MonoBehaviour
             return;
         }
         ArrayList arrayList = this.获取猫类型list(obj);
-        Vector2 v = default(Vector2);
-        bool flag = false;
+        Vector2 位置 = default(Vector2);
+        bool 找到 = false;
         for (int i = 0; i < arrayList.Count; i++)
         {
             MaoXinXi maoXinXi = (MaoXinXi)arrayList[i];
@@ -1319,16 +1319,16 @@ public partial class Main_Jumao : MonoBehaviour
                 GameObject obj2 = maoXinXi.obj;
                 if (obj2.GetComponent<MaoMove>().index == obj.GetComponent<MaoMove>().index)
                 {
-                    v = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
+                    位置 = new Vector2(obj2.transform.position.x, obj2.transform.position.y);
                     obj2.GetComponent<maoButton>().消失();
                     UnityEngine.Object.Destroy(obj2);
                     arrayList.RemoveAt(i);
-                    flag = true;
+                    找到 = true;
                     break;
                 }
             }
         }
-        if (!flag)
+        if (!找到)
         {
             return;
         }
@@ -1355,7 +1355,7 @@ public partial class Main_Jumao : MonoBehaviour
         this.maoSize--;
         this.mZhi.mao--;
         SoundManager.Instance.PlayEffect(SoundName.tisheng, 1f);
-        this.addHuangmao(v);
+        this.addHuangmao(位置);
     }
 
     public void 放逐猫咪(GameObject mao)
@@ -1577,7 +1577,7 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public GameObject newMao(int mao, Vector2 pos)
     {
-        Vector3 vector = new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), UnityEngine.Random.Range(-1.5f, 1.5f));
+        Vector3 目标 = new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), UnityEngine.Random.Range(-1.5f, 1.5f));
         GameObject 猫 = UnityEngine.Object.Instantiate(this.maoObj[mao]);
         猫.name = "mao" + this.maoSize.ToString();
         猫.transform.SetParent(GameObject.Find("maoguanli").transform);
@@ -1586,7 +1586,7 @@ public partial class Main_Jumao : MonoBehaviour
             pos = base.gameObject.transform.position;
         }
         猫.transform.position = new Vector3(pos.x, pos.y, 10f);
-        猫.GetComponent<MaoMove>().setTerget(vector);
+        猫.GetComponent<MaoMove>().setTerget(目标);
         猫.GetComponent<MaoMove>().setXianzhi(1.5f);
         base.gameObject.GetComponent<MaoMoudle>().addMaoSize(1);
         this.mZhi.mao++;
@@ -1635,57 +1635,57 @@ public partial class Main_Jumao : MonoBehaviour
     /// Removes one cat by its unique MaoMove.index. Both the colour count and the 拟态 count (x) are
     /// decremented.
     /// </summary>
-    public void 删除猫(ArrayList a, GameObject m0)
+    public void 删除猫(ArrayList list, GameObject 猫)
     {
-        for (int i = 0; i < a.Count; i++)
+        for (int i = 0; i < list.Count; i++)
         {
-            MaoXinXi maoXinXi = (MaoXinXi)a[i];
+            MaoXinXi maoXinXi = (MaoXinXi)list[i];
             if (!maoXinXi.isExe)
             {
                 GameObject obj = maoXinXi.obj;
-                if (obj.GetComponent<MaoMove>().index == m0.GetComponent<MaoMove>().index)
+                if (obj.GetComponent<MaoMove>().index == 猫.GetComponent<MaoMove>().index)
                 {
                     obj.GetComponent<maoButton>().消失();
                     UnityEngine.Object.Destroy(obj);
-                    a.RemoveAt(i);
+                    list.RemoveAt(i);
                     UnityEngine.Object.Instantiate(this.shengjilizi[2]);
                     break;
                 }
             }
         }
-        switch (m0.GetComponent<MaoAward>().type)
+        switch (猫.GetComponent<MaoAward>().type)
         {
             case 1:
                 this.baimao.y -= 1f;
-                if (m0.GetComponent<MaoMove>().拟态 != 0)
+                if (猫.GetComponent<MaoMove>().拟态 != 0)
                 {
                     this.baimao.x -= 1f;
                 }
                 break;
             case 2:
                 this.heimao.y -= 1f;
-                if (m0.GetComponent<MaoMove>().拟态 != 0)
+                if (猫.GetComponent<MaoMove>().拟态 != 0)
                 {
                     this.heimao.x -= 1f;
                 }
                 break;
             case 3:
                 this.lanmao.y -= 1f;
-                if (m0.GetComponent<MaoMove>().拟态 != 0)
+                if (猫.GetComponent<MaoMove>().拟态 != 0)
                 {
                     this.lanmao.x -= 1f;
                 }
                 break;
             case 4:
                 this.hongmao.y -= 1f;
-                if (m0.GetComponent<MaoMove>().拟态 != 0)
+                if (猫.GetComponent<MaoMove>().拟态 != 0)
                 {
                     this.hongmao.x -= 1f;
                 }
                 break;
             case 5:
                 this.huangmao.y -= 1f;
-                if (m0.GetComponent<MaoMove>().拟态 != 0)
+                if (猫.GetComponent<MaoMove>().拟态 != 0)
                 {
                     this.huangmao.x -= 1f;
                 }
@@ -1698,36 +1698,36 @@ public partial class Main_Jumao : MonoBehaviour
     }
 
     /// <summary>
-    /// Replaces m0 with a new cat of type mao (1..5) at the same spot. The new cat is counted as a
+    /// Replaces 旧猫 with a new cat of type mao (1..5) at the same spot. The new cat is counted as a
     /// 拟态 one (x + 1).
     /// </summary>
-    public GameObject upstarMao(int mao, GameObject m0)
+    public GameObject upstarMao(int mao, GameObject 旧猫)
     {
         MaoXinXi maoXinXi = default(MaoXinXi);
-        Vector2 vector = new Vector2(m0.transform.position.x, m0.transform.position.y);
-        switch (m0.GetComponent<MaoAward>().type)
+        Vector2 位置 = new Vector2(旧猫.transform.position.x, 旧猫.transform.position.y);
+        switch (旧猫.GetComponent<MaoAward>().type)
         {
             case 1:
-                this.删除猫(this.baimaoList, m0);
+                this.删除猫(this.baimaoList, 旧猫);
                 break;
             case 2:
-                this.删除猫(this.heimaoList, m0);
+                this.删除猫(this.heimaoList, 旧猫);
                 break;
             case 3:
-                this.删除猫(this.lanmaoList, m0);
+                this.删除猫(this.lanmaoList, 旧猫);
                 break;
             case 4:
-                this.删除猫(this.hongmaoList, m0);
+                this.删除猫(this.hongmaoList, 旧猫);
                 break;
             case 5:
-                this.删除猫(this.huangmaoList, m0);
+                this.删除猫(this.huangmaoList, 旧猫);
                 break;
         }
         new Vector3(UnityEngine.Random.Range(-1.5f, 1.5f), UnityEngine.Random.Range(-1.5f, 1.5f));
         GameObject 猫 = UnityEngine.Object.Instantiate(this.maoObj[mao - 1]);
         猫.name = "mao" + this.maoSize.ToString();
         猫.transform.SetParent(GameObject.Find("maoguanli").transform);
-        猫.transform.position = new Vector3(vector.x, vector.y, 10f);
+        猫.transform.position = new Vector3(位置.x, 位置.y, 10f);
         猫.GetComponent<MaoMove>().setXianzhi(1.5f);
         base.gameObject.GetComponent<MaoMoudle>().addMaoSize(1);
         this.mZhi.mao++;
@@ -1853,36 +1853,36 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public void initLayout()
     {
-        int num = 0;
+        int index = 0;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
             MaoXinXi maoXinXi = (MaoXinXi)this.baimaoList[i];
-            base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi.obj;
-            num++;
+            base.gameObject.GetComponent<Layout>().maoObj[index] = maoXinXi.obj;
+            index++;
         }
         for (int j = 0; j < this.heimaoList.Count; j++)
         {
             MaoXinXi maoXinXi2 = (MaoXinXi)this.heimaoList[j];
-            base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi2.obj;
-            num++;
+            base.gameObject.GetComponent<Layout>().maoObj[index] = maoXinXi2.obj;
+            index++;
         }
         for (int k = 0; k < this.lanmaoList.Count; k++)
         {
             MaoXinXi maoXinXi3 = (MaoXinXi)this.lanmaoList[k];
-            base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi3.obj;
-            num++;
+            base.gameObject.GetComponent<Layout>().maoObj[index] = maoXinXi3.obj;
+            index++;
         }
         for (int l = 0; l < this.hongmaoList.Count; l++)
         {
             MaoXinXi maoXinXi4 = (MaoXinXi)this.hongmaoList[l];
-            base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi4.obj;
-            num++;
+            base.gameObject.GetComponent<Layout>().maoObj[index] = maoXinXi4.obj;
+            index++;
         }
         for (int m = 0; m < this.huangmaoList.Count; m++)
         {
             MaoXinXi maoXinXi5 = (MaoXinXi)this.huangmaoList[m];
-            base.gameObject.GetComponent<Layout>().maoObj[num] = maoXinXi5.obj;
-            num++;
+            base.gameObject.GetComponent<Layout>().maoObj[index] = maoXinXi5.obj;
+            index++;
         }
     }
 
@@ -1967,14 +1967,14 @@ public partial class Main_Jumao : MonoBehaviour
         this.开始时间 = Time.time;
         // Minutes since year 1 minus the saved logout minute. Every 30 minutes away unlocks one
         // more timed reward, up to 20 slots.
-        int num2 = (int)(DateTime.Now - default(DateTime)).TotalMinutes - this.上次下线时间;
+        int 奖励数 = (int)(DateTime.Now - default(DateTime)).TotalMinutes - this.上次下线时间;
         // For example, 95 minutes away gives 95 / 30 + 1 = 4, which turns on slots 1 to 3.
-        num2 = num2 / 30 + 1;
-        if (num2 > 21)
+        奖励数 = 奖励数 / 30 + 1;
+        if (奖励数 > 21)
         {
-            num2 = 21;
+            奖励数 = 21;
         }
-        for (int k = 1; k < num2; k++)
+        for (int k = 1; k < 奖励数; k++)
         {
             GameObject.Find("时限奖励").transform.Find(k.ToString()).gameObject.SetActive(true);
         }
@@ -1987,59 +1987,59 @@ public partial class Main_Jumao : MonoBehaviour
     /// </summary>
     public void initNewBaimao(int mao)
     {
-        int num = 0;
+        int 出征数量 = 0;
         ArrayList list = new ArrayList();
         for (int i = 0; i < this.GMmanager.chuzhengdemao.Count; i++)
         {
             if (((GameMain.CZMaoXinXi)this.GMmanager.chuzhengdemao[i]).type == mao)
             {
-                num++;
+                出征数量++;
                 list.Add(this.GMmanager.chuzhengdemao[i]);
             }
         }
-        int num2 = 0;
-        int num3 = 0;
+        int 猫数量 = 0;
+        int 拟态数量 = 0;
         if (mao == 1)
         {
-            num2 = (int)this.baimao.y;
-            num3 = (int)this.baimao.x;
+            猫数量 = (int)this.baimao.y;
+            拟态数量 = (int)this.baimao.x;
         }
         else if (mao == 2)
         {
-            num2 = (int)this.heimao.y;
-            num3 = (int)this.heimao.x;
+            猫数量 = (int)this.heimao.y;
+            拟态数量 = (int)this.heimao.x;
         }
         else if (mao == 3)
         {
-            num2 = (int)this.lanmao.y;
-            num3 = (int)this.lanmao.x;
+            猫数量 = (int)this.lanmao.y;
+            拟态数量 = (int)this.lanmao.x;
         }
         else if (mao == 4)
         {
-            num2 = (int)this.hongmao.y;
-            num3 = (int)this.hongmao.x;
+            猫数量 = (int)this.hongmao.y;
+            拟态数量 = (int)this.hongmao.x;
         }
         else if (mao == 5)
         {
-            num2 = (int)this.huangmao.y;
-            num3 = (int)this.huangmao.x;
+            猫数量 = (int)this.huangmao.y;
+            拟态数量 = (int)this.huangmao.x;
         }
-        for (int j = 0; j < num2; j++)
+        for (int j = 0; j < 猫数量; j++)
         {
-            bool flag = false;
-            if (num3 > 0)
+            bool 是否拟态 = false;
+            if (拟态数量 > 0)
             {
-                flag = true;
-                num3--;
+                是否拟态 = true;
+                拟态数量--;
             }
-            if (j < num)
+            if (j < 出征数量)
             {
                 GameMain.CZMaoXinXi czmaoXinXi = (GameMain.CZMaoXinXi)list[j];
-                this.initAddmao(czmaoXinXi.type - 1, czmaoXinXi.dian, flag);
+                this.initAddmao(czmaoXinXi.type - 1, czmaoXinXi.dian, 是否拟态);
             }
             else
             {
-                this.initAddmao(mao - 1, 0, flag);
+                this.initAddmao(mao - 1, 0, 是否拟态);
             }
         }
     }
@@ -2047,14 +2047,14 @@ public partial class Main_Jumao : MonoBehaviour
     public void setdiPoi()
     {
         // Foot offset by form: 0.25 in form 0, -0.5 in form 1, -0.6 in forms 2 and 3.
-        float num = (this.拟态 != 0) ? ((this.拟态 != 1) ? -0.6f : -0.5f) : 0.25f;
-        if (num > 0f)
+        float 脚偏移 = (this.拟态 != 0) ? ((this.拟态 != 1) ? -0.6f : -0.5f) : 0.25f;
+        if (脚偏移 > 0f)
         {
-            this.diPoi = -(base.gameObject.transform.localScale.x / 2f - num);
+            this.diPoi = -(base.gameObject.transform.localScale.x / 2f - 脚偏移);
         }
-        if (num < 0f)
+        if (脚偏移 < 0f)
         {
-            this.diPoi = -base.gameObject.transform.localScale.x / 2f + Mathf.Abs(num);
+            this.diPoi = -base.gameObject.transform.localScale.x / 2f + Mathf.Abs(脚偏移);
         }
         base.gameObject.GetComponent<Layout>().diPoi = this.diPoi;
     }
@@ -2141,31 +2141,31 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 return;
             }
-            int num;
+            int 价格;
             try
             {
-                num = (int)GMmanager.jsonConfig.level[猫.GetComponent<MaoAward>().type.ToString()]["exp"];
+                价格 = (int)GMmanager.jsonConfig.level[猫.GetComponent<MaoAward>().type.ToString()]["exp"];
             }
             catch
             {
                 SoundManager.Instance.PlayEffect(SoundName.feifacaozuo, 1f);
                 return;
             }
-            num *= 猫.GetComponent<MaoAward>().type * 2;
+            价格 *= 猫.GetComponent<MaoAward>().type * 2;
             if (猫.GetComponent<MaoMove>().拟态 != 0)
             {
-                num *= 猫.GetComponent<MaoMove>().拟态 * 10;
+                价格 *= 猫.GetComponent<MaoMove>().拟态 * 10;
             }
             if (猫.GetComponent<MaoMove>().星级 != 0)
             {
-                num *= 猫.GetComponent<MaoMove>().星级 + 1;
+                价格 *= 猫.GetComponent<MaoMove>().星级 + 1;
             }
-            if (this.mZhi.ziyuan <= num)
+            if (this.mZhi.ziyuan <= 价格)
             {
                 return;
             }
             猫.GetComponent<MaoMove>().增加经验(1);
-            base.gameObject.GetComponent<MaoMoudle>().reduceFood(num);
+            base.gameObject.GetComponent<MaoMoudle>().reduceFood(价格);
             if (component.经验 == component.最大经验)
             {
                 SoundManager.Instance.PlayEffect(SoundName.jiazaiwancheng, 1f);
@@ -2258,7 +2258,7 @@ public partial class Main_Jumao : MonoBehaviour
                 this.遣散点[j].y = UnityEngine.Random.Range(0.12f, 2.4f);
             }
         }
-        int num = 0;
+        int 序号 = 0;
         for (int i = 0; i < this.baimaoList.Count; i++)
         {
             GameObject obj = ((MaoXinXi)this.baimaoList[i]).obj;
@@ -2268,9 +2268,9 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 if (obj.GetComponent<MaoMove>().isExe != 1 && obj.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
-                    obj.GetComponent<MaoMove>().指定位置 = new Vector2(obj.transform.localPosition.x, this.遣散点[num].y);
+                    obj.GetComponent<MaoMove>().指定位置 = new Vector2(obj.transform.localPosition.x, this.遣散点[序号].y);
                     obj.GetComponent<MaoMove>().指定位置暂停 = true;
-                    num++;
+                    序号++;
                 }
             }
         }
@@ -2281,9 +2281,9 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 if (obj2.GetComponent<MaoMove>().isExe != 1 && obj2.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
-                    obj2.GetComponent<MaoMove>().指定位置 = new Vector2(obj2.transform.localPosition.x, this.遣散点[num].y);
+                    obj2.GetComponent<MaoMove>().指定位置 = new Vector2(obj2.transform.localPosition.x, this.遣散点[序号].y);
                     obj2.GetComponent<MaoMove>().指定位置暂停 = true;
-                    num++;
+                    序号++;
                 }
             }
         }
@@ -2294,9 +2294,9 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 if (obj3.GetComponent<MaoMove>().isExe != 1 && obj3.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
-                    obj3.GetComponent<MaoMove>().指定位置 = new Vector2(obj3.transform.localPosition.x, this.遣散点[num].y);
+                    obj3.GetComponent<MaoMove>().指定位置 = new Vector2(obj3.transform.localPosition.x, this.遣散点[序号].y);
                     obj3.GetComponent<MaoMove>().指定位置暂停 = true;
-                    num++;
+                    序号++;
                 }
             }
         }
@@ -2307,9 +2307,9 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 if (obj4.GetComponent<MaoMove>().isExe != 1 && obj4.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
-                    obj4.GetComponent<MaoMove>().指定位置 = new Vector2(obj4.transform.localPosition.x, this.遣散点[num].y);
+                    obj4.GetComponent<MaoMove>().指定位置 = new Vector2(obj4.transform.localPosition.x, this.遣散点[序号].y);
                     obj4.GetComponent<MaoMove>().指定位置暂停 = true;
-                    num++;
+                    序号++;
                 }
             }
         }
@@ -2320,9 +2320,9 @@ public partial class Main_Jumao : MonoBehaviour
             {
                 if (obj5.GetComponent<MaoMove>().isExe != 1 && obj5.GetComponent<MaoMove>().指定位置.x < 0f)
                 {
-                    obj5.GetComponent<MaoMove>().指定位置 = new Vector2(obj5.transform.localPosition.x, this.遣散点[num].y);
+                    obj5.GetComponent<MaoMove>().指定位置 = new Vector2(obj5.transform.localPosition.x, this.遣散点[序号].y);
                     obj5.GetComponent<MaoMove>().指定位置暂停 = true;
-                    num++;
+                    序号++;
                 }
             }
         }
