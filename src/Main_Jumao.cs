@@ -1554,7 +1554,7 @@ public partial class Main_Jumao : MonoBehaviour
         store.transform.Find("heimao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getHeimaoNum().ToString();
         store.transform.Find("lanmao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getLanmaoNum().ToString();
         store.transform.Find("hongmao").transform.Find("Text").gameObject.GetComponent<Text>().text = this.getHongmaoNum().ToString();
-        if (GMmanager.getCurLevel().x >= 50f)
+        if (GMmanager.getCurLevel().x >= maxLevel)
         {
             store.transform.Find("jumaoshiyong").transform.Find("Text1").gameObject.SetActive(false);
             store.transform.Find("jumaoshiyong").transform.Find("Text").GetComponent<Text>().text = "你已经很胖了, 不能再吃了";
@@ -2253,7 +2253,7 @@ public partial class Main_Jumao : MonoBehaviour
     {
         if (this.遣散点[0].y < 0.1f)
         {
-            for (int j = 0; j < 60; j++)
+            for (int j = 0; j < this.遣散点.Length; j++)
             {
                 this.遣散点[j].y = UnityEngine.Random.Range(0.12f, 2.4f);
             }
