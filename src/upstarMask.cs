@@ -6,7 +6,7 @@ public class upstarMask : MonoBehaviour {
 	public Material mat;
 	public bool 进入动画;
 	public bool 退出动画;
-	float b; //间隔大小
+	float 间隔大小;
 	public GameMain gm;
 	float 初始值; //遮罩大小
 
@@ -14,7 +14,7 @@ public class upstarMask : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		b = 5;
+		间隔大小 = 5;
 		最大值 = 200;
 		初始值 = 7;
 	}
@@ -42,18 +42,18 @@ public class upstarMask : MonoBehaviour {
 	/// </summary>
 	void FixedUpdate() {
 		if (进入动画) {
-			float _a = mat.GetFloat ("_LengthRate") - (b-0.25f);
-			if (mat.GetFloat ("_LengthRate") - (b-0.25f) > 初始值) {
-				mat.SetFloat ("_LengthRate", _a);
+			float 下一值 = mat.GetFloat ("_LengthRate") - (间隔大小-0.25f);
+			if (下一值 > 初始值) {
+				mat.SetFloat ("_LengthRate", 下一值);
 			} else {
 				进入动画 = false;
 				mat.SetFloat ("_LengthRate", 初始值);
 			}
 		}
 		if (退出动画) {
-			float _c = mat.GetFloat ("_LengthRate") + b;
-			if (mat.GetFloat ("_LengthRate") + b < 最大值) {
-				mat.SetFloat ("_LengthRate", _c);
+			float 下一值 = mat.GetFloat ("_LengthRate") + 间隔大小;
+			if (下一值 < 最大值) {
+				mat.SetFloat ("_LengthRate", 下一值);
 			} else {
 				退出动画 = false;
 				mat.SetFloat ("_LengthRate", 最大值);
