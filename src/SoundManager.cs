@@ -115,8 +115,8 @@ public class SoundManager : MonoBehaviour
     public void PlayEffect(String soundName)
     {
        // Throws if the string is not a SoundName member.
-       SoundName a  = (SoundName)Enum.Parse(typeof(SoundName), soundName);
-        PlayEffect(a, 1.0f);
+       SoundName sound  = (SoundName)Enum.Parse(typeof(SoundName), soundName);
+        PlayEffect(sound, 1.0f);
     }
 
     /// <summary>
